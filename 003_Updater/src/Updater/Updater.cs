@@ -83,8 +83,8 @@ namespace Updater
 
         static Updater()
         {
-            feedback_url = "https://updates.example/feedback.php";
-            update_url = @"https://updates.example/zakazchikam/downloads/api.php?cmd=update&cat=";
+            feedback_url = Properties.Settings.Default.feedback_url;
+            update_url = Properties.Settings.Default.update_url;
         }
 
         private static bool ValidateServerCertificate(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)

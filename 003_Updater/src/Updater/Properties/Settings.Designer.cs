@@ -12,5 +12,21 @@ namespace Updater.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://updates.example/feedback.php")]
+        public string feedback_url {
+            get {
+                return ((string)(this["feedback_url"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://updates.example/zakazchikam/downloads/api.php?cmd=update&cat=")]
+        public string update_url {
+            get {
+                return ((string)(this["update_url"]));
+            }
+        }
     }
 }
