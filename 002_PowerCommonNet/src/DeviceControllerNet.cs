@@ -4,7 +4,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Runtime.InteropServices;
-using PowerUtils;
 using PowerCommon;
 using PowerCommonNet;
 using PC = PowerCommon;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using PowerUtils;
 using PowerCommon;
 using PowerCommonNet;
 using PC = PowerCommon;

@@ -15,10 +15,10 @@ namespace PowerExt
 {
 	public static class ConnectionHelper {
 		/// <summary>
-		/// XPO connection string for the MSSqlServer provider using Windows integrated
-		/// authentication.
+		/// XPO connection string: the setting PowerExt.ConnectionString of the program's config,
+		/// else the local MariaDB (the XPO stand-in serves only XpoProvider=MySql).
 		/// </summary>
-		public const string ConnectionString = "XpoProvider=MSSqlServer;data source=sqlhost.example\\SQLEXPRESS;integrated security=SSPI;initial catalog=test";
+		public static string ConnectionString = System.Configuration.ConfigurationManager.AppSettings["PowerExt.ConnectionString"] ?? "XpoProvider=MySql;Server=127.0.0.1;Port=3306;Database=power;User ID=power;Password=power";
 		/// <summary>
 		/// Each persistent class must be listed here. The thread-safe layer's dictionary is built
 		/// only from this array, so a class missing from it is unknown to that layer.

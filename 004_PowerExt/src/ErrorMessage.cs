@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Views.Grid;
 
 namespace PowerExt
 {

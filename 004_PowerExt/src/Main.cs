@@ -3,24 +3,12 @@ using System.Linq;
 using DevExpress.Xpo;
 using MSSQLDrvDotNet;
 using Newtonsoft.Json;
-using PowerExt.Commands;
 using PowerExt.References;
-using PowerExt.Reports;
-using PowerExt.Reports.AccountingForConsumedHeat;
-using PowerExt.Reports.AccountingForConsumedWater;
-using PowerExt.Reports.AccountingForProducedAndSuppliedHeat;
-using PowerExt.Reports.AccountingSupplyOfHeat;
-using PowerExt.Reports.AccountingForProducedAndSuppliedWater;
-using AdditionalParameters;
 using DevExpress.Xpo.DB;
 using PowerCommonNet;
-using PowerExt.Attributes;
 using PowerExt.References.Forms;
-using Timers;
 using System.Xml.Linq;
 using System.Xml;
-using PowerExt.Server;
-using View = PowerExt.Reports.AccountingForConsumedGas.View;
 
 namespace PowerExt
 {

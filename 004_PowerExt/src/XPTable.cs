@@ -12,7 +12,7 @@ namespace PowerExt
     /// Query over one reference table that also acts as its list: it adds entries and groups,
     /// removes entries, and shows the editing form.
     /// </summary>
-    public class XPTable<T> : XPQuery<T>, IReferenceList where T : class, IXPObject, IReference, new()
+    public partial class XPTable<T> : XPQuery<T>, IReferenceList where T : class, IXPObject, IReference, new()
     {
         private CompareType sortMode = CompareType.byCode;
         private StorageNetExt _storage = null;

@@ -14,7 +14,6 @@ namespace PowerCommon
     [ComImport]
     [Guid("EDBC2BBA-19AE-4C91-B853-1CE75E3D3819")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    [TypeIdentifier]
     public interface IParameter
     {
         /// <summary>
@@ -51,7 +50,6 @@ namespace PowerCommon
     /// without them OverloadValue would land in the base's first slot.
     /// </summary>
     [ComImport]
-    [TypeIdentifier]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     [Guid("28793E22-25ED-4EA5-8B95-B7658F75011F")]
     public interface IParameter2 : IParameter
@@ -89,7 +87,6 @@ namespace PowerCommon
     }
 
     [ComImport]
-    [TypeIdentifier]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     [Guid("03D3A852-5302-4997-81A9-7D7A38C93596")]
     public interface IParameterGroup
@@ -140,7 +137,6 @@ namespace PowerCommon
     /// </summary>
     [ComImport]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    [TypeIdentifier]
     [Guid("DD486BD2-C7A3-4309-8534-EA9C9AE03603")]
     public interface IParameterGroups
     {
@@ -185,7 +181,6 @@ namespace PowerCommon
     [ComImport]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     [Guid("43B5196C-03FD-46B6-AA0A-EF55C69305AB")]
-    [TypeIdentifier]
     public interface IParameters
     {
         [DispId(4)]
@@ -214,7 +209,6 @@ namespace PowerCommon
 
     [ComImport]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    [TypeIdentifier]
     [Guid("E5DB6DBA-6996-4929-8612-6364A553B2E5")]
     public interface IPowerDataObject
     {
@@ -239,7 +233,6 @@ namespace PowerCommon
 
     [ComImport]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    [TypeIdentifier]
     [Guid("AA3FF8C1-7A1E-4322-91E3-9E6C5E6943D7")]
     public interface IPowerDataStorage
     {
@@ -297,7 +290,6 @@ namespace PowerCommon
 
     [ComImport]
     [Guid("137187E5-424D-4CB5-948A-3DC15111540A")]
-    [TypeIdentifier]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IPowerObject
     {
@@ -317,7 +309,6 @@ namespace PowerCommon
     /// IDispatch slots ahead of Settings, unlike the IUnknown interfaces around it.
     /// </summary>
     [ComImport]
-    [TypeIdentifier]
     [Guid("DC175C94-B5A2-4A64-BD4F-A0A4DC85BCC1")]
     public interface IPowerStorageActiveX
     {
@@ -326,7 +317,6 @@ namespace PowerCommon
     }
     [ComImport]
     [Guid("607D67A5-C5F8-42E2-AD04-65D16680E630")]
-    [TypeIdentifier]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IQueueInfo
     {
@@ -336,7 +326,6 @@ namespace PowerCommon
     [ComImport]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     [Guid("1E3EB589-698C-4B0C-A8A6-2F598AF08BC6")]
-    [TypeIdentifier]
     public interface IRecordEnumerator
     {
         /// <summary>
@@ -358,7 +347,6 @@ namespace PowerCommon
     }
     [ComImport]
     [Guid("A8ED7C8D-FCBF-4D4E-B350-FF0417F3DB35")]
-    [TypeIdentifier]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IReplAdaptersEnumerator
     {

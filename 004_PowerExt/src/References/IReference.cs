@@ -33,6 +33,7 @@ namespace PowerExt.References
 		bool Save();
 		string ToString();
         IReference Parent { get; }
+        StorageNetExt Storage { get; set; }
     }
     public interface IReferenceList
     {

@@ -1,0 +1,162 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using MSSQLDrvDotNet;
+using MySqlConnector;
+using PowerExt;
+using PowerExt.References;
+using PowerExt.References.Forms;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>004 jobs through PowerExt's classes against the local MariaDB (database t004, made by init.sql and XPO's schema update).</summary>
+    public class PowerExtTests
+    {
+        const string Settings = "Server=127.0.0.1;Port=3306;Database=t004;User ID=power;Password=power";
+        const string MySqlClsid = "{CEE4DE54-7427-4354-BE5C-224B5CEC1AFD}";
+        static readonly StorageNetExt St;
+
+        static PowerExtTests()
+        {
+            using (var c = new MySqlConnection("Server=127.0.0.1;User ID=power;Password=power"))
+            {
+                c.Open();
+                new MySqlCommand("drop database if exists t004; create database t004 character set utf8mb4; use t004;\n" +
+                    File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../004_PowerExt/sql/init.sql")), c).ExecuteNonQuery();
+            }
+            DBInfo.ini_file_path = Path.Combine(Path.GetTempPath(), "t004_DBInfo.ini");
+            File.WriteAllText(DBInfo.ini_file_path,
+                "[t004]\nid={11111111-0000-0000-0000-000000000004}\nclsid=" + MySqlClsid + "\nsettings=" + Settings + "\n" +
+                "[чужая]\nid={22222222-0000-0000-0000-000000000004}\nclsid={00000000-0000-0000-0000-000000000001}\nsettings=" + Settings + "\n");
+            string msg;
+            St = StorageNetExt.Connect2DB(out msg, "{11111111-0000-0000-0000-000000000004}", "Administrator", false, "", Settings, silence: true);
+        }
+
+        /// <summary>Fills the editor that the list opens (FReference) and presses its ОК, as a user would.</summary>
+        static void AnswerEditor(string code, string name)
+        {
+            var t = new Timer { Interval = 50 };
+            t.Tick += (s, e) =>
+            {
+                var f = Application.OpenForms.OfType<FReference>().FirstOrDefault();
+                if (f == null) return;
+                t.Stop();
+                f.Controls["tbCode"].Text = code;
+                f.Controls["tbName"].Text = name;
+                ((Button)f.Controls["bOk"]).PerformClick();
+            };
+            t.Start();
+        }
+
+        [Theory]
+        [InlineData("{11111111-0000-0000-0000-000000000004}", "x", Settings, "Ошибка при подключении к базе данных! Некорректное имя пользователя или пароль.")]
+        [InlineData("{11111111-0000-0000-0000-000000000004}", "", "Server=127.0.0.1;Port=3306;Database=t004_none;User ID=power;Password=power", "Ошибка при подключении к базе данных! Проверьте настройки, запущен ли сервер базы.")]
+        [InlineData("{11111111-0000-0000-0000-000000000004}", "", "Server=127.0.0.1;Port=1;Database=t004;User ID=power;Password=power", "Ошибка при подключении к базе данных! \n Не найден сервер.")]
+        [InlineData("{22222222-0000-0000-0000-000000000004}", "", Settings, "Выбранная база не поддерживает расширение.")]
+        public void Connect2DB_SilentGivesTheErrorMessage(string id, string pass, string settings, string message)
+        {
+            string msg;
+            Assert.Null(StorageNetExt.Connect2DB(out msg, id, "Administrator", false, pass, settings, silence: true));
+            Assert.Equal(message, msg);
+        }
+
+        [Fact]
+        public void Connect2DB_SilentLogsOnAndOpensTheContext()
+        {
+            Assert.NotNull(St);
+            Assert.Equal("Administrator", St.User);
+            Assert.Equal("t004", St.DBInfo.Name);
+            Assert.Same(St, St.StorageContext.Storage);
+            string path = DBInfo.ini_file_path, msg;
+            DBInfo.ini_file_path = path + ".none";
+            Assert.Null(StorageNetExt.Connect2DB(out msg, silence: true, setting: Settings));
+            Assert.Equal("Не получено ни одной записи о базах данных!", msg);
+            DBInfo.ini_file_path = path;
+        }
+
+        [Fact]
+        public void ReferenceList_AddGroupAddMoveRemove()
+        {
+            XPTable<property> list = St.Properties;
+            AnswerEditor("10", "Группа");
+            IReference group = list.AddGroup(0);
+            AnswerEditor("11", "Частная");
+            IReference item = list.Add(0);
+            Assert.True(group.Is_Group && !item.Is_Group);
+            Assert.Equal(new[] { "Группа", "Частная" }, list.GetGroup(null).Select(r => r.Name).Where(n => n == "Группа" || n == "Частная"));
+
+            item.set_GroupId(group.Id);
+            item.Update();
+            Assert.Equal("Частная", list.GetGroup(group).Single().Name);
+            Assert.DoesNotContain(list.GetGroup(null), r => r.Id == item.Id);
+
+            list.Remove(item);
+            using (var c = new MySqlConnection(Settings))
+            {
+                c.Open();
+                Assert.Equal(0L, new MySqlCommand("select count(*) from property where NAME = 'Частная'", c).ExecuteScalar());
+                Assert.Equal("10", new MySqlCommand("select CODE from property where ISGROUP = 1 and NAME = 'Группа'", c).ExecuteScalar());
+            }
+        }
+
+        [Fact]
+        public void CreateRealDevice_CopiesTheDeviceAndDevicesFindsItAgain()
+        {
+            var db = St.StorageContext;
+            var type = new Devices_Type(db) { TYPE_NAME = "Термометр", Type_Guid = "{0341fd43-5fb0-44af-905a-bd736cf17f50}" };
+            var dev = new devices(db) { DEVICE_ID = 77, DEVICE_NAME = "T-77", DEVICE_CLSID = "{0341FD43-5FB0-44AF-905A-BD736CF17F50}" };
+            var adapter = new adapters(db) { devices = dev, ADAPTER_NAME = "Канал", ADAPTER_LOGICAL_ID = 1 };
+            var param = new adapter_parameters(db) { ADAPTER = adapter, PARAMETER_NAME = "Температура", LOGICAL_ID = 1 };
+            db.SubmitChanges();
+
+            acc_RealDevice real = dev.CreateRealDevice();
+            db.SubmitChanges();
+            Assert.Same(type, real.DeviceType);
+            Assert.Equal("T-77", real.Name);
+            Assert.Same(param, real.acc_ref_adapterss.Single().acc_ref_parameters.Single().adapter_parameters);
+            Assert.Equal(new object[] { dev }, real.Devices());
+
+            real.OriginalDev = null;
+            Assert.Equal(new object[] { dev }, real.Devices());
+            Assert.Same(dev, real.OriginalDev);
+            Assert.Same(real, db.qit_acc_RealDevice.Single(r => r.OriginalDev == dev));
+        }
+
+        [Fact]
+        public void Addresses_FullStringChildrenAndHouseParts()
+        {
+            var db = St.StorageContext;
+            acc_PostAdress root = null, a = null;
+            short level = 3;
+            foreach (var part in new[] { "Область|обл", "Город|г", "Ленина|ул", "5|д", "12|кв" })
+            {
+                var p = part.Split('|');
+                a = new acc_PostAdress(db) { Name = p[0], Parent_Id = a, LevelType_Id = new acc_LevelType(db) { Socr = p[1], LevelType = level++ } };
+                root = root ?? a;
+            }
+            Assert.Equal("Город г, Ленина ул, 5 д, 12 кв", a.FullStringAddress);
+            Assert.Equal(new[] { "Город", "Ленина", "5", "12" }, root.GetChildAddresses().Select(c => c.Name));
+            var adr = new Adress(db, a);
+            Assert.Equal("Ленина", adr.Street);
+            Assert.Equal("Ленина, 5, 12", adr.ToString());
+        }
+
+        [Fact]
+        public void ConnectionHelper_MakesTheDefaultLayerOnTheSetting()
+        {
+            Assert.Contains(typeof(acc_RealDevice), ConnectionHelper.GetPersistentTypes());
+            ConnectionHelper.ConnectionString = "XpoProvider=MySql;" + Settings;
+            ConnectionHelper.Connect(DevExpress.Xpo.DB.AutoCreateOption.SchemaAlreadyExists, true);
+            Assert.Equal(0, new DevExpress.Xpo.XPQuery<users>(DevExpress.Xpo.Session.DefaultSession).Single(u => u.USER_LOGIN == "Administrator").USER_ROLE);
+        }
+
+        [Fact]
+        public void ErrorMessage_ShowsTheExceptionText()
+        {
+            using (var f = new ErrorMessage(new InvalidOperationException("Сбой записи")))
+                Assert.Equal("Сбой записи", f.Controls["ErrorFull"].Text);
+        }
+    }
+}
