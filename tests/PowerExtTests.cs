@@ -35,7 +35,7 @@ namespace Tests
         }
 
         /// <summary>Fills the editor that the list opens (FReference) and presses its ОК, as a user would.</summary>
-        static void AnswerEditor(string code, string name)
+        static void AnswerEditor(string code, string name, bool ok = true)
         {
             var t = new Timer { Interval = 50 };
             t.Tick += (s, e) =>
@@ -45,7 +45,7 @@ namespace Tests
                 t.Stop();
                 f.Controls["tbCode"].Text = code;
                 f.Controls["tbName"].Text = name;
-                ((Button)f.Controls["bOk"]).PerformClick();
+                ((Button)f.Controls[ok ? "bOk" : "bCancel"]).PerformClick();
             };
             t.Start();
         }
@@ -65,11 +65,15 @@ namespace Tests
         [Fact]
         public void Connect2DB_SilentLogsOnAndOpensTheContext()
         {
+            string msg;
             Assert.NotNull(St);
             Assert.Equal("Administrator", St.User);
             Assert.Equal("t004", St.DBInfo.Name);
             Assert.Same(St, St.StorageContext.Storage);
-            string path = DBInfo.ini_file_path, msg;
+            Assert.Contains("lastLogin=Administrator", File.ReadAllText(DBInfo.ini_file_path));
+            Assert.Null(StorageNetExt.Connect2DB(out msg, "{33333333-0000-0000-0000-000000000004}", exact: true, setting: Settings, silence: true));
+            Assert.Equal("", msg);
+            string path = DBInfo.ini_file_path;
             DBInfo.ini_file_path = path + ".none";
             Assert.Null(StorageNetExt.Connect2DB(out msg, silence: true, setting: Settings));
             Assert.Equal("Не получено ни одной записи о базах данных!", msg);
@@ -93,12 +97,36 @@ namespace Tests
             Assert.DoesNotContain(list.GetGroup(null), r => r.Id == item.Id);
 
             list.Remove(item);
+            AnswerEditor("12", "Отменённая", false);
+            Assert.Null(list.Add(group.Id));
+            St.StorageContext.SubmitChanges();
             using (var c = new MySqlConnection(Settings))
             {
                 c.Open();
-                Assert.Equal(0L, new MySqlCommand("select count(*) from property where NAME = 'Частная'", c).ExecuteScalar());
+                Assert.Equal(1L, new MySqlCommand("select count(*) from property", c).ExecuteScalar());
                 Assert.Equal("10", new MySqlCommand("select CODE from property where ISGROUP = 1 and NAME = 'Группа'", c).ExecuteScalar());
             }
+        }
+
+        [Fact]
+        public void ReferenceList_ShowPicksAnEntryInSelectMode()
+        {
+            XPTable<okonh> list = St.okonh;
+            var item = new okonh(St.StorageContext) { Code = "64", Name = "Связь", Storage = St };
+            Assert.True(item.Save());
+            var t = new Timer { Interval = 50 };
+            t.Tick += (s, e) =>
+            {
+                var f = Application.OpenForms.OfType<FRefList>().FirstOrDefault();
+                if (f == null) return;
+                t.Stop();
+                var grid = (DataGridView)f.Controls.Find("listView", true)[0];
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => ((IReference)r.Tag).Id == item.Id).Cells[1];
+                ((ToolStrip)f.Controls.Find("toolStrip2", true)[0]).Items["bSelect"].PerformClick();
+            };
+            t.Start();
+            Assert.Equal(DialogResult.OK, list.Show(null, true));
+            Assert.Same(item, list.SelectedItem);
         }
 
         [Fact]
@@ -150,6 +178,8 @@ namespace Tests
             ConnectionHelper.ConnectionString = "XpoProvider=MySql;" + Settings;
             ConnectionHelper.Connect(DevExpress.Xpo.DB.AutoCreateOption.SchemaAlreadyExists, true);
             Assert.Equal(0, new DevExpress.Xpo.XPQuery<users>(DevExpress.Xpo.Session.DefaultSession).Single(u => u.USER_LOGIN == "Administrator").USER_ROLE);
+            DevExpress.Xpo.XpoDefault.DataLayer = null;
+            DevExpress.Xpo.XpoDefault.Session = null;
         }
 
         [Fact]

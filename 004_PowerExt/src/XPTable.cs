@@ -101,7 +101,7 @@ namespace PowerExt
             // frmEdit is set only by Show, so before Show has run the editor gets a null owner.
             if (ret.Edit(frmEdit)) return ret;
             else
-                return null;
+            { this.Session.Delete(ret); return null; }
         }
 
         public IReference AddGroup(uint groupId)
@@ -123,7 +123,7 @@ namespace PowerExt
             ret.Is_Group = true;
             if (ret.Edit(frmEdit)) return ret;
             else
-                return null;
+            { _session.Delete(ret); return null; }
         }
 
         /// <summary>

@@ -4,9 +4,10 @@
 // Connected/ActiveUser, creates and finds a user through IUsers; then drives the device model, record
 // archive, fast viewer, report, jobs and group tree on data it creates (and drops again), copies a device
 // to a second database through the replication interfaces (--copy-to), writes log messages in two
-// sessions, lists and deletes a session and shows LogX (DropLog only with --drop-log).
+// sessions, lists and deletes a session and shows LogX (DropLog only with --drop-log; with --show-logx the
+// LogX window stays open until it is closed).
 // The database needs init.sql and the tables of 004's model (made by XPO when 004/001 first connect).
-// Usage: HostExample <database> [server user] [server password] [login] [password] [--copy-to=<database 2>] [--drop-log]
+// Usage: HostExample <database> [server user] [server password] [login] [password] [--copy-to=<database 2>] [--drop-log] [--show-logx]
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -78,7 +79,7 @@ namespace HostExample
 
             Console.WriteLine("Выход: " + stg.LogOFF() + ", Connected: " + stg.Connected);
 
-            LogView(stg, login, pass, settings, options.Contains("--drop-log"));
+            LogView(stg, login, pass, settings, options.Contains("--drop-log"), options.Contains("--show-logx"));
             return 0;
         }
 
@@ -244,7 +245,7 @@ namespace HostExample
         /// 10–11: messages in two sessions, the day's sessions with their messages, deleting the first of
         /// the two, the LogX control on the storage; DropLog only with --drop-log (it empties the log).
         /// </summary>
-        static void LogView(IPowerDataStorage stg, string login, string pass, string settings, bool dropLog)
+        static void LogView(IPowerDataStorage stg, string login, string pass, string settings, bool dropLog, bool showLogX)
         {
             int first = -1;
             for (int n = 1; n <= 2; n++)
@@ -269,16 +270,28 @@ namespace HostExample
                 if (sessions.ByIndex(i).ID == first) sessions.DeleteSession(i);
             Console.WriteLine("После удаления сеанса " + first + ": сеансов за день " + ((IMSLogView)stg).MakeSnapShot(DateTime.Today).Count);
 
+            // LogX on this storage, used through its own controls as a user would: the day's sessions, the
+            // messages of the last one that has any, a day back and forward again.
             Control logX = (Control)CreateByClsid(((IPowerDataStorage)stg).LogActiveX);
             ((IStorageActiveX)logX).Storage = stg;
-            using (Form f = new Form { Text = "Журнал", Width = 600, Height = 400 })
+            using (Form f = new Form { Text = "Журнал", Width = 900, Height = 500 })
             {
                 logX.Dock = DockStyle.Fill;
                 f.Controls.Add(logX);
                 f.Show();
                 Application.DoEvents();
-                ListView list = logX.Controls.Find("listLogs", true).OfType<ListView>().First();
-                Console.WriteLine("LogX: " + list.Items.Count + " сеансов; первый: " + (list.Items.Count > 0 ? list.Items[0].Text : ""));
+                ListView list = (ListView)logX.Controls.Find("listLogs", true)[0], messages = (ListView)logX.Controls.Find("LogMessages", true)[0];
+                ToolStrip bar = logX.Controls.Find("toolStrip1", true).OfType<ToolStrip>().First();
+                foreach (ListViewItem s in list.Items) Console.WriteLine("LogX: " + s.Text);
+                ListViewItem withMessages = list.Items.Cast<ListViewItem>().LastOrDefault(s => ((IMSLogSession)s.Tag).Messages.Count > 0);
+                if (withMessages != null) withMessages.Selected = true;
+                Application.DoEvents();
+                foreach (ListViewItem m in messages.Items) Console.WriteLine("LogX, сообщение: " + m.Text + " " + m.SubItems[1].Text + " " + m.SubItems[2].Text);
+                bar.Items["bBack"].PerformClick();
+                Console.Write("LogX, день назад: сеансов " + list.Items.Count);
+                bar.Items["bForward"].PerformClick();
+                Console.WriteLine(", день вперёд: сеансов " + list.Items.Count);
+                if (showLogX) Application.Run(f);
             }
             if (dropLog)
                 Console.WriteLine("DropLog: " + ((IMSLogView)stg).DropLog() + ", сообщений " + stg.Log.LogRecords(DateTime.MinValue).Count);

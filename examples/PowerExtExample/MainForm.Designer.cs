@@ -97,7 +97,7 @@ namespace PowerExtExample
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(224, 216);
+            this.ClientSize = new System.Drawing.Size(360, 216);
             this.Controls.Add(this.lSelected);
             this.Controls.Add(this.bSelect);
             this.Controls.Add(this.bDeviceTypes);

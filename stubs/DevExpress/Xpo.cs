@@ -168,7 +168,7 @@ namespace DevExpress.Xpo
     /// <summary>
     /// Loads and saves persistent objects through its data layer, one object per row (identity map). Outside a
     /// transaction Save and Delete write at once; inside one (BeginTransaction, or always in a UnitOfWork) the
-    /// new, changed and deleted objects are written by CommitTransaction/FlushChanges and undone by a rollback.
+    /// new, changed and deleted objects are written by FlushChanges/CommitChanges and undone by DropChanges.
     /// </summary>
     public class Session
     {
@@ -190,6 +190,7 @@ namespace DevExpress.Xpo
         internal ReflectionDictionary Dictionary { get { return dataLayer != null ? dataLayer.Dictionary : XpoDefault.Dictionary; } }
         public virtual bool InTransaction { get { return explicitTransaction; } }
 
+        public IDataLayer DataLayer { get { return dataLayer; } }
         public void Connect(IDataLayer layer) { dataLayer = layer; }
         public void Disconnect() { dataLayer = null; }
 
@@ -415,7 +416,7 @@ namespace DevExpress.Xpo
             lock (sync)
             {
                 var list = LoadWhere(ci, "", null, null).Where(o => !o.isDeleted).ToList();
-                if (inTransaction) list.AddRange(created.Where(o => !o.isDeleted && ci.ClassType.IsInstanceOfType(o)));
+                if (inTransaction) list.AddRange(created.Where(o => o.isNew && !o.isDeleted && ci.ClassType.IsInstanceOfType(o)));
                 return list;
             }
         }
@@ -463,7 +464,7 @@ namespace DevExpress.Xpo
                 if (o.isDeleted) return;
                 if (InTransaction) { if (!o.isNew) changed.Add(o); return; }
                 Persist(new List<XPBaseObject> { o }, new List<XPBaseObject>());
-                created.Remove(o); changed.Remove(o);
+                created.RemoveAll(x => !x.isNew); changed.Remove(o);
                 stamp++;
             }
         }
