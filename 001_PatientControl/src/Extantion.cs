@@ -3,12 +3,9 @@ using System.Linq;
 using Newtonsoft.Json;
 using System.Xml;
 using DevExpress.Xpo;
-using DevExpress.Data.Linq;
 using System.Collections.Generic;
 using DevExpress.Data.Filtering;
-using DevExpress.Data.Linq.Helpers;
 using DevExpress.Xpo.DB;
-using DevExpress.Xpo.DB.Helpers;
 using Newtonsoft.Json.Linq;
 using System.Runtime.CompilerServices;
 

@@ -10,10 +10,6 @@ using DevExpress.Xpo;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using PowerExt;
-using PowerExt.Expand;
-using PowerExt.Expand.Helper;
-using PowerExt.Expand.Reflection;
-using TimeCheckWizard;
 
 namespace PatientControl
 {

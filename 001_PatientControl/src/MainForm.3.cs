@@ -96,7 +96,7 @@ namespace PatientControl
                 if ((panelData.Action & Action.btn_alarm) > 0)
                 {
 
-                    byte status = _db.qit_records.Where(r => r.adapters == dev.OriginalDev.adapters[0]).LastOrDefault()?.STATUS ?? 0;
+                    byte status = (byte)(_db.qit_records.Where(r => r.adapters == dev.OriginalDev.adapters[0]).LastOrDefault()?.STATUS ?? 0);
                     if (status == 0)
                         return;
                     records record = new records(_db) { adapters = dev.OriginalDev.adapters[0], RECORD_TIME = DateTime.Now, STATUS = 0 };

@@ -8,7 +8,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using static PowerExt.ConnectionHelper;
-using static PowerExt.Extantion;
+using static PowerExt.Extention;
 using System.Data;
 using PowerExt;
 

@@ -89,12 +89,13 @@ namespace PatientControl
             list.Clear();
             MainForm.AddLog("Изменения в Управление авторизацией отменены.");
             list.AddRange(MainForm._db.QueryInTransaction<users>().ToList());
+            bindingSource1.ResetBindings(false);
             dgwUsers.Refresh();
         }
 
         private void bAdd_Click(object sender, EventArgs e)
         {
-            var new_user = new users(MainForm._db) { USER_ROLE = 1 };
+            var new_user = new users(MainForm._db) { ID_USER = (short)(Math.Max(list.Max(u => u.ID_USER), Convert.ToInt32(MainForm._db.ExecuteScalar("SELECT MAX(ID_USER) FROM users"))) + 1), USER_ROLE = 1 };
             new_user.Save();
             list.Add(new_user);
             bindingSource1.ResetBindings(false);
@@ -119,6 +120,7 @@ namespace PatientControl
 
             u.Delete();
             list.Remove(u);
+            bindingSource1.ResetBindings(false);
             MainForm.AddLog(@"Удален логин: " + u.USER_LOGIN);
         }
 
@@ -189,6 +191,7 @@ namespace PatientControl
             Login = new DataGridViewTextBoxColumn();
             Password = new DataGridViewTextBoxColumn();
             Role = new DataGridViewComboBoxColumn();
+            Role.CellTemplate = new RoleComboBoxCell();
             bindingSource1 = new BindingSource(components);
             bindingNavigator1 = new BindingNavigator(components);
             bindingNavigatorDeleteItem = new ToolStripButton();

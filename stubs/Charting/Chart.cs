@@ -202,8 +202,13 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 }
             var args = new ToolTipEventArgs(hit);
             GetToolTipText?.Invoke(this, args);
-            if (args.Text != tipText)
-                tip.SetToolTip(this, tipText = args.Text);
+            if (args.Text == tipText)
+                return;
+            tipText = args.Text;
+            if (string.IsNullOrEmpty(tipText))
+                tip.Hide(this);
+            else
+                tip.Show(tipText, this, e.X + 12, e.Y + 16);
         }
     }
 }

@@ -1,0 +1,207 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.Xpo;
+using MSSQLDrvDotNet;
+using MySqlConnector;
+using PatientControl;
+using PowerExt;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// 001 thermometer jobs on database t001_11t with the API server stand-in on loopback: Иванов wears Т-1 (code 100),
+    /// Петров wears Т-3 (300), Т-2 (200) is free.
+    /// </summary>
+    public class ThermometerTests
+    {
+        const string Server = "Server=127.0.0.1;Port=3306;User ID=power;Password=power";
+        const string Api = "http://127.0.0.1:18086/";
+        static PatientExt db;
+        static customers ivanov, petrov;
+        static acc_RealDevice t1, t2, t3;
+
+        static PatientExt Db()
+        {
+            ProgramSettings.FileName = Path.Combine(Path.GetTempPath(), "t001_11_settings.json");
+            MainForm.CurrentSettings.APISetting.Url = Api;
+            if (db == null)
+            {
+                using (var c = new MySqlConnection(Server))
+                {
+                    c.Open();
+                    new MySqlCommand("DROP DATABASE IF EXISTS t001_11t; CREATE DATABASE t001_11t CHARACTER SET utf8mb4; USE t001_11t;" +
+                        File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../004_PowerExt/sql/init.sql")), c).ExecuteNonQuery();
+                }
+                db = new PatientExt(new DBInfo { clsid = StorageNet.guidMySQL.ToString(), settings = Server + ";Database=t001_11t" });
+                var type = new Devices_Type(db) { TYPE_NAME = "Термометр", Type_Guid = "{0341FD43-5FB0-44AF-905A-BD736CF17F50}" };
+                (t1, t2, t3) = (Thermometer(type, 1, "100"), Thermometer(type, 2, "200"), Thermometer(type, 3, "300"));
+                ivanov = new customers(db) { IsPerson = true, Surname = "Иванов", Name = "Иван", Patronymic = "Иванович" };
+                petrov = new customers(db) { IsPerson = true, Surname = "Петров", Name = "Пётр", Patronymic = "Петрович" };
+                foreach (var (patient, real) in new[] { (ivanov, t1), (petrov, t3) })
+                {
+                    new acc_patient(db) { customer = patient, begin_date = DateTime.Now.AddDays(-1) };
+                    new acc_patient(db) { customer = patient, real_device = real, begin_date = DateTime.Now.AddDays(-1) };
+                    Reading(real, DateTime.Now.AddMinutes(-10), 1);
+                }
+                db.CommitChanges();
+                new ApiServer.ApiServer(Api, Server + ";Database=t001_11t").Start();
+            }
+            MainForm._db = db;
+            return db;
+        }
+
+        static acc_RealDevice Thermometer(Devices_Type type, ushort id, string code)
+        {
+            var dev = new devices(db) { DEVICE_ID = id, DEVICE_NAME = "Т-" + id, DEVICE_DATA = "{\"properties\":{\"max_temp\":38.0,\"period_def\":3600,\"min_battery\":2.5}}" };
+            var adapter = new adapters(db) { devices = dev, ADAPTER_NAME = dev.DEVICE_NAME };
+            foreach (var p in new[] { EParameter.Temperature, EParameter.Voltage, EParameter.Status })
+                new adapter_parameters(db) { ADAPTER = adapter, LOGICAL_ID = (short)p, PARAMETER_NAME = p.ToString() };
+            return new acc_RealDevice(db) { Name = dev.DEVICE_NAME, code = code, INVENT_NUM = "000" + id, DeviceType = type, OriginalDev = dev };
+        }
+
+        /// <summary>A reading: 36.6 °C, 2.75 V, the given status (3 = Call pressed).</summary>
+        static void Reading(acc_RealDevice real, DateTime time, double status)
+        {
+            var adapter = real.OriginalDev.adapters[0];
+            var record = new records(db) { adapters = adapter, RECORD_TIME = time, STATUS = 1 };
+            foreach (var param in adapter.adapter_parameters)
+                new data(db) { KeyIDs = new data.DataKey { records = record, adapter_parameters = param }, MEASURE_VALUE = new[] { 0, 36.6, 2.75, status }[(int)param.LOGICAL_ID] };
+            db.CommitChanges();
+        }
+
+        static void Pump(Func<bool> done)
+        {
+            var end = DateTime.Now.AddSeconds(20);
+            while (!done())
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        static object Field(object o, string name)
+        {
+            for (var t = o.GetType(); ; t = t.BaseType)
+                if (t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance) is FieldInfo f)
+                    return f.GetValue(o);
+        }
+
+        /// <summary>Acts on the next visible window whose class is named typeName (Mono's message box and file dialog forms).</summary>
+        static void Answer(string typeName, System.Action<Form> act)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == typeName && x.Visible);
+                if (f == null)
+                    return;
+                timer.Stop();
+                act(f);
+            };
+            timer.Start();
+        }
+
+        /// <summary>Closes the next message box; the result gives its text.</summary>
+        static Func<string> AnswerMessage()
+        {
+            string text = null;
+            Answer("MessageBoxForm", m => { text = (string)Field(m, "msgbox_text"); m.Close(); });
+            return () => text;
+        }
+
+        [Fact]
+        public void Registry_ShowsThermometerWithPatientLastDataAndCharge()
+        {
+            Db();
+            var f = new FDevices(db);
+            f.Show();
+            var row = f.dgvDevices.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["colCode"].Value == "100").Cells;
+            Assert.Equal("Т-1", row["colName"].Value);
+            Assert.Equal("Иванов Иван Иванович", row["colPatient"].Value);
+            Assert.Equal(t1.OriginalDev.LastDateData(), row["colLastData"].Value);
+            Assert.Equal(50f, row["colCharge"].Value);
+            Assert.Equal(3, f.dgvDevices.Rows.Count);
+            f.Close();
+        }
+
+        [Fact]
+        public void SetDevice_CallSelectsFreeThermometer_SaveSendsParams_SecondCallReplacesOld()
+        {
+            Db();
+            var f = new FSetDevice(db, petrov);
+            f.Show();
+            var call = DateTime.Now.AddSeconds(1);
+            Reading(t2, call, 3);
+            Pump(() => f.Controls.Find("groupNewDevice", true)[0].Visible && DateTime.Now > call);
+            ((Button)f.Controls.Find("bSave", true)[0]).PerformClick();
+            Assert.True(t2.OriginalDev.CompareProps(3600, 38.5f));
+            Assert.Null(petrov.PatientsDevice().end_date);
+
+            Reading(t2, DateTime.Now.AddSeconds(1), 3);
+            Pump(() => f.DialogResult == DialogResult.OK);
+            Assert.Same(t2, petrov.PatientsDevice().real_device);
+            Assert.NotNull(t3.PatientsAllDevices().Single().end_date);
+            Assert.True(t3.OriginalDev.CompareProps(0));
+            Assert.Equal("Назначение нового термометра \"200\" пациенту:Петров Пётр Петрович, старый \"300\"",
+                db.ExecuteScalar("SELECT MESSAGE FROM log ORDER BY ID_LOG DESC LIMIT 1"));
+        }
+
+        [Fact]
+        public void SetParams_SentAndConfirmed()
+        {
+            Db();
+            var f = new FSetParamDevice(db, new Patient(ivanov));
+            f.numPeriod.Value = 30;
+            f.numTemp.Value = 38.7m;
+            var message = AnswerMessage();
+            f.bOK_Click(null, EventArgs.Empty);
+            Assert.Equal(DialogResult.OK, f.DialogResult);
+            Assert.True(t1.OriginalDev.CompareProps(1800, 38.7f));
+            Assert.Equal("Термометр принял параметры", message());
+        }
+
+        [Fact]
+        public void ApiUnreachable_NullWithReason_ParamsNotSent()
+        {
+            Db();
+            MainForm.CurrentSettings.APISetting.Url = "http://127.0.0.1:1/";
+            Assert.Null(APICalling.GetData("api/rt", "100", "POST", "{\"timer\":60,\"max_temp\":38}"));
+            Assert.StartsWith("Ошибка обращения к серверу API", APICalling.Error);
+            Assert.False(new Patient(ivanov).SendParams(60, 38));
+        }
+
+        [Fact]
+        public void LoadTerms_ArraySentNonArrayRefused()
+        {
+            Db();
+            var f = new MainForm();
+            var dialog = Field(f, "openFileDialog");
+            foreach (var (json, reply) in new[] { ("[{\"code\":\"900\"}]", "Ok"), ("{\"code\":\"900\"}", "Неподходящая структура данных") })
+            {
+                var file = Path.Combine(Path.GetTempPath(), $"t001_11_terms{json.Length}.json"); // mLoadTerms_Click leaves the file open
+                File.WriteAllText(file, json);
+                Answer("DialogForm", d => { ((ComboBox)Field(dialog, "fileNameComboBox")).Text = file; ((Button)Field(dialog, "openSaveButton")).PerformClick(); });
+                var shown = AnswerMessage();
+                typeof(MainForm).GetMethod("mLoadTerms_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
+                Assert.Equal(reply, shown());
+            }
+            f.Dispose();
+        }
+
+        [Fact]
+        public void ApiSettings_AddressSavedWithSettings()
+        {
+            Db();
+            var f = new APISettings(MainForm.CurrentSettings.APISetting);
+            f.tbUrl.Text = "http://127.0.0.1:18087";
+            f.bOK_Click(null, EventArgs.Empty);
+            Assert.Equal("http://127.0.0.1:18087/", ProgramSettings.Load().APISetting.Url);
+        }
+    }
+}
