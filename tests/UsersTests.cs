@@ -123,11 +123,13 @@ namespace Tests
             f = new FUsers();
             f.Show();
             g = Grid(f);
-            Assert.True(Edit(g, Row(g, "petrov"), 0, "sidorov"));
             g.CurrentCell = g[0, Row(g, "ivanov")];
             Click(f, "bindingNavigatorDeleteItem");
             Assert.Equal(4, g.RowCount);
-            f.Close();
+            g.CurrentCell = g[0, Row(g, "petrov")];
+            g.BeginEdit(true);
+            g.EditingControl.Text = "sidorov";
+            f.Close();    // the cell still being edited is taken too
 
             Assert.Equal("222|0", Scalar("SELECT CONCAT(USER_PASSWORD, '|', USER_ROLE) FROM users WHERE USER_LOGIN = 'sidorov'"));
             Assert.Null(Scalar("SELECT USER_LOGIN FROM users WHERE USER_LOGIN IN ('ivanov', 'petrov')"));

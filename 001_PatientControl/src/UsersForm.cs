@@ -126,6 +126,7 @@ namespace PatientControl
 
         private void FUsers_FormClosing(object sender, FormClosingEventArgs e)
         {
+            dgwUsers.EndEdit();
             MainForm._db.SubmitChanges();
             MainForm.AddLog(@"Изменеия в Управление авторизацией - приняты.");
         }

@@ -1,3 +1,4 @@
+// Stand-in for the driver library's settings control: its designer part.
 namespace MSSQLDrvDotNet
 {
     partial class ConfigX

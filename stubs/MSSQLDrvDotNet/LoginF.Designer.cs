@@ -1,3 +1,4 @@
+// Stand-in for the driver library's log-on dialog: its designer part.
 namespace MSSQLDrvDotNet
 {
     partial class LoginF

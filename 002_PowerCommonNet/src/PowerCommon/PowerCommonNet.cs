@@ -7,9 +7,7 @@ namespace PowerCommon
     /// <summary>
     /// The vtable order of an IUnknown interface follows the order its members are declared here,
     /// not their DispIds. Moving, adding or removing a member shifts every later slot, so the wrong
-    /// native method would be called. TypeIdentifier makes this type equivalent to any other
-    /// declaration with the same Guid, so the member layout must match the native interface
-    /// exactly.
+    /// native method would be called.
     /// </summary>
     [ComImport]
     [Guid("EDBC2BBA-19AE-4C91-B853-1CE75E3D3819")]
