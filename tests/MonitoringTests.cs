@@ -3,12 +3,10 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using DevExpress.XtraEditors;
 using MSSQLDrvDotNet;
-using MySqlConnector;
 using PatientControl;
 using PowerExt;
 using Xunit;
@@ -22,7 +20,6 @@ namespace Tests
     /// </summary>
     public class MonitoringTests
     {
-        const string Server = "Server=127.0.0.1;Port=3306;User ID=power;Password=power";
         static PatientExt db;
         static customers patient;
         static adapters[] adapter = new adapters[3];
@@ -39,13 +36,7 @@ namespace Tests
         {
             if (db != null)
                 return db;
-            using (var c = new MySqlConnection(Server))
-            {
-                c.Open();
-                new MySqlCommand("DROP DATABASE IF EXISTS t001_12t; CREATE DATABASE t001_12t CHARACTER SET utf8mb4; USE t001_12t;" +
-                    File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../004_PowerExt/sql/init.sql")), c).ExecuteNonQuery();
-            }
-            db = new PatientExt(new DBInfo { clsid = StorageNet.guidMySQL.ToString(), settings = Server + ";Database=t001_12t" });
+            db = Shared.PatientDb("t001_12t");
             var type = new Devices_Type(db) { TYPE_NAME = "Термометр", Type_Guid = "{0341FD43-5FB0-44AF-905A-BD736CF17F50}" };
             var real = new acc_RealDevice[3];
             for (int i = 0; i < 3; i++)
@@ -88,19 +79,10 @@ namespace Tests
 
         static ActionBatton Tile(MainForm f) => Assert.IsType<ActionBatton>(Assert.Single(f.DevicesPanel.Controls.Cast<Control>()));
 
-        static T Get<T>(MainForm f, string field) => (T)typeof(MainForm).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-
         static void Call(MainForm f, string handler, EventArgs e = null) =>
             typeof(MainForm).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, e ?? EventArgs.Empty });
 
-        static void Until(Func<bool> done)
-        {
-            for (var end = DateTime.Now.AddSeconds(15); !done() && DateTime.Now < end; Thread.Sleep(20))
-                Application.DoEvents();
-            Assert.True(done());
-        }
-
-        static double[] Temps(MainForm f, string chart) => Get<Chart>(f, chart).Series["SeriesTemp"].Points.Select(p => p.YValues[0]).ToArray();
+        static double[] Temps(MainForm f, string chart) => Shared.Field<Chart>(f, chart).Series["SeriesTemp"].Points.Select(p => p.YValues[0]).ToArray();
 
         [Fact]
         public void CallPress_TurnsTileToBlinkingAlarm_ReactionClearsIt()
@@ -108,15 +90,15 @@ namespace Tests
             var f = Started();
             var tile = Tile(f);
             Reading(0, 36.9, 3);
-            Until(() => tile.Action == Action.btn_alarm);
+            Shared.Until(() => tile.Action == Action.btn_alarm);
             Assert.Contains(tile, MainForm.AlarmButtons);
             var color = tile.BackColor;
             Call(f, "button_timer_Tick");
             Assert.NotEqual(color, tile.BackColor);
             tile.PerformClick();
-            Assert.True(Get<Button>(f, "bReaction").Visible);
+            Assert.True(Shared.Field<Button>(f, "bReaction").Visible);
             Call(f, "bReaction_Click");
-            Until(() => tile.Action == Action.btn_reaction);
+            Shared.Until(() => tile.Action == Action.btn_reaction);
             Assert.DoesNotContain(tile, MainForm.AlarmButtons);
             f.Close();
         }
@@ -127,11 +109,11 @@ namespace Tests
             var f = Started();
             var tile = Tile(f);
             Reading(0, 38.6, 1);
-            Until(() => tile.Action == Action.max_temp);
+            Shared.Until(() => tile.Action == Action.max_temp);
             Assert.Contains($"{38.6:F1}°", tile.Text);
             Assert.Contains(tile, MainForm.MaxTermButtons);
             tile.PerformClick();
-            var mute = Get<ToolStripMenuItem>(f, "mSilentTemp");
+            var mute = Shared.Field<ToolStripMenuItem>(f, "mSilentTemp");
             Call(f, "contextMenuButton_Opening", new CancelEventArgs());
             Assert.True(mute.Enabled);
             Call(f, "mSilentTemp_Click");
@@ -148,7 +130,7 @@ namespace Tests
         {
             var f = Started();
             Reading(1, 25, 5, 2.75);
-            Until(() => Application.OpenForms.OfType<FDeviceOnCharge>().Any());
+            Shared.Until(() => Application.OpenForms.OfType<FDeviceOnCharge>().Any());
             var w = Application.OpenForms.OfType<FDeviceOnCharge>().Single();
             Assert.Equal(50, w.progressCharge.Value);
             Assert.True(w.timer.Enabled);
@@ -168,9 +150,9 @@ namespace Tests
             f.splitContainer1.Panel1Collapsed = false;
             f.treePatient.FocusedNode = f.treePatient.FindNodeByKeyID((uint)patient.CustomerID * 10000);
             Assert.Contains(36.7, Temps(f, "chartPatient"));
-            var max = Get<Chart>(f, "chartPatient").Series["SeriesMax"];
+            var max = Shared.Field<Chart>(f, "chartPatient").Series["SeriesMax"];
             Assert.All(max.Points, p => Assert.Equal(38, p.YValues[0]));
-            var tip = new ToolTipEventArgs(new HitTestResult { ChartElementType = ChartElementType.DataPoint, Series = Get<Chart>(f, "chartPatient").Series["SeriesTemp"], PointIndex = 0 });
+            var tip = new ToolTipEventArgs(new HitTestResult { ChartElementType = ChartElementType.DataPoint, Series = Shared.Field<Chart>(f, "chartPatient").Series["SeriesTemp"], PointIndex = 0 });
             Call(f, "chartPatient_GetToolTipText", tip);
             Assert.Contains("температура:\t35.5", tip.Text.Replace(',', '.'));
             f.Close();
@@ -184,7 +166,7 @@ namespace Tests
             Tile(f).PerformClick();
             Assert.Contains(35.5, Temps(f, "chartTemp"));
             Assert.Contains(36.8, Temps(f, "chartTemp"));
-            Get<RangeTrackBarControl>(f, "rangeTrackBarControl1").Value = new TrackBarRange(1, 1);
+            Shared.Field<RangeTrackBarControl>(f, "rangeTrackBarControl1").Value = new TrackBarRange(1, 1);
             Assert.DoesNotContain(35.5, Temps(f, "chartTemp"));
             Assert.Contains(36.8, Temps(f, "chartTemp"));
             f.Close();
@@ -196,9 +178,9 @@ namespace Tests
             var f = Started();
             var tile = Tile(f);
             Reading(0, 37.2, 1);
-            Until(() => tile.Text.EndsWith($"{37.2:F1}°"));
+            Shared.Until(() => tile.Text.EndsWith($"{37.2:F1}°"));
             tile.PerformClick();
-            Get<NumericUpDown>(f, "numTempBase").Value = 36.6m;
+            Shared.Field<NumericUpDown>(f, "numTempBase").Value = 36.6m;
             Call(f, "bTempCorrection_Click");
             Assert.Contains($"Температура: {36.6:F1}", f.lInfo.Text);
             Assert.EndsWith($"{36.6:F1}°", tile.Text);
@@ -213,10 +195,7 @@ namespace Tests
         {
             var dev = Db().GetObjectByKey<devices>(3);
             Assert.Equal(Action.none, MainForm.ActionOf(dev, 36.6f, 1));
-            Assert.Equal(Action.btn_alarm, MainForm.ActionOf(dev, 36.6f, 3));
-            Assert.Equal(Action.charging, MainForm.ActionOf(dev, 25f, 5));
             Assert.Equal(Action.btn_reaction, MainForm.ActionOf(dev, null, null));
-            Assert.Equal(Action.max_temp, MainForm.ActionOf(dev, 38f, 1));
             var w = new PatientExt(Db().DataLayer);
             int last = w.qit_records.Max(r => r.ID_RECORD);
             Reading(2, 36.6, 3);

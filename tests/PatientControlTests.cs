@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Xpo;
 using MSSQLDrvDotNet;
-using MySqlConnector;
 using PatientControl;
 using PowerExt;
 using Xunit;
@@ -17,7 +16,6 @@ namespace Tests
     /// </summary>
     public class PatientControlTests
     {
-        const string Server = "Server=127.0.0.1;Port=3306;User ID=power;Password=power";
         static PatientExt db;
         static customers patient;
         static acc_PostAdress bed;
@@ -32,14 +30,7 @@ namespace Tests
         {
             if (db != null)
                 return db;
-            using (var c = new MySqlConnection(Server))
-            {
-                c.Open();
-                new MySqlCommand("DROP DATABASE IF EXISTS t001; CREATE DATABASE t001 CHARACTER SET utf8mb4; USE t001;" +
-                    File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../004_PowerExt/sql/init.sql")) +
-                    "UPDATE users SET USER_PASSWORD = CONCAT(LOWER(USER_LOGIN), '1');", c).ExecuteNonQuery();
-            }
-            db = new PatientExt(new DBInfo { clsid = StorageNet.guidMySQL.ToString(), settings = Server + ";Database=t001" });
+            db = Shared.PatientDb("t001", "UPDATE users SET USER_PASSWORD = CONCAT(LOWER(USER_LOGIN), '1');");
             var ward = new acc_PostAdress(db) { Name = "Палата 1" };
             bed = new acc_PostAdress(db) { Name = "Койка 1", Parent_Id = ward };
             patient = new customers(db) { IsPerson = true, Surname = "Иванов", Name = "Иван", Patronymic = "Иванович" };
@@ -69,21 +60,6 @@ namespace Tests
         }
 
         static object Scalar(string sql) => Db().ExecuteScalar(sql);
-
-        /// <summary>Answers the next dialog of type T as soon as it shows.</summary>
-        static void Answer<T>(System.Action<T> answer) where T : Form
-        {
-            var t = new Timer { Interval = 50 };
-            t.Tick += (s, e) =>
-            {
-                var f = Application.OpenForms.OfType<T>().FirstOrDefault();
-                if (f == null)
-                    return;
-                t.Stop();
-                answer(f);
-            };
-            t.Start();
-        }
 
         [Fact]
         public void Start_OpensSessionLogsAndClosesItOnExit()
@@ -144,7 +120,7 @@ namespace Tests
             var f = Started();
             foreach (var (password, doctor) in new[] { ("wrong", false), ("user1", false), ("administrator1", true) })
             {
-                Answer<FPassword>(p => { p.tbPassword.Text = password; p.DialogResult = DialogResult.OK; });
+                Shared.Answer(p => p is FPassword, p => { ((FPassword)p).tbPassword.Text = password; p.DialogResult = DialogResult.OK; });
                 f.mDoctorView.Checked = true;
                 Assert.Equal(doctor, f.mDoctorView.Checked);
                 Assert.Equal(!doctor, f.mMatronView.Checked);

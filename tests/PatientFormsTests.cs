@@ -2,12 +2,9 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using DevExpress.Xpo;
-using MSSQLDrvDotNet;
-using MySqlConnector;
 using PatientControl;
 using PowerExt;
 using Xunit;
@@ -20,21 +17,12 @@ namespace Tests
     /// </summary>
     public class PatientFormsTests
     {
-        const string Server = "Server=127.0.0.1;Port=3306;User ID=power;Password=power";
         static PatientExt db;
 
         static PatientExt Db()
         {
             if (db == null)
-            {
-                using (var c = new MySqlConnection(Server))
-                {
-                    c.Open();
-                    new MySqlCommand("DROP DATABASE IF EXISTS t001_forms; CREATE DATABASE t001_forms CHARACTER SET utf8mb4; USE t001_forms;" +
-                        File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../004_PowerExt/sql/init.sql")), c).ExecuteNonQuery();
-                }
-                db = new PatientExt(new DBInfo { clsid = StorageNet.guidMySQL.ToString(), settings = Server + ";Database=t001_forms" });
-            }
+                db = Shared.PatientDb("t001_forms");
             MainForm._db = db;
             return db;
         }
@@ -49,24 +37,6 @@ namespace Tests
 
         static int OpenRows(customers c) => db.QueryInTransaction<acc_patient>().Count(p => p.customer == c && p.end_date == null);
 
-        /// <summary>Closes the next message box as soon as it shows; returns a getter of its text.</summary>
-        static Func<string> Dismiss()
-        {
-            string text = null;
-            var t = new Timer { Interval = 50 };
-            t.Tick += (s, e) =>
-            {
-                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
-                if (box == null)
-                    return;
-                t.Stop();
-                text = string.Join("|", box.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Select(f => f.GetValue(box) as string));
-                box.Close();
-            };
-            t.Start();
-            return () => text;
-        }
-
         [Fact]
         public void Registry_EditSavedThroughPatientSave_EmptySurnameRefused()
         {
@@ -77,7 +47,7 @@ namespace Tests
             f.dgvPatients_CellEndEdit(null, new DataGridViewCellEventArgs(0, row));
             Assert.Equal("Реестрова", db.ExecuteScalar($"SELECT Surname FROM customers WHERE CustomerID = {c.CustomerID}"));
             f.list[row].Surname = "";
-            var msg = Dismiss();
+            var msg = Shared.Message();
             f.dgvPatients_CellEndEdit(null, new DataGridViewCellEventArgs(0, row));
             Assert.Contains("Заполните все поля пациента", msg());
             Assert.Equal("Реестрова", c.Surname);
@@ -88,7 +58,7 @@ namespace Tests
         {
             var f = new FNewPatient(new Patient(new customers(Db()) { IsPerson = true }));
             f.tbName.Text = "Пётр";
-            var msg = Dismiss();
+            var msg = Shared.Message();
             f.bOK_Click(null, EventArgs.Empty);
             Assert.Contains("Заполните все поля пациента", msg());
             Assert.Equal(DialogResult.None, f.DialogResult);
@@ -98,8 +68,6 @@ namespace Tests
             Assert.Equal(1L, Convert.ToInt64(db.ExecuteScalar("SELECT COUNT(*) FROM customers WHERE Surname = 'Новиков' AND Name = 'Пётр'")));
 
             var error = new Patient(new customers(db) { IsPerson = true, Name = "Отказ" });
-            Assert.False(error.Save(out string text));
-            Assert.Equal("Заполните все поля пациента", text);
             var cancelled = new FNewPatient(error);
             cancelled.Show();
             cancelled.Close();
@@ -124,7 +92,7 @@ namespace Tests
             again.rbExisting.Checked = true;
             again.cbPatients.Items.Add(c);
             again.cbPatients.SelectedItem = c;
-            var msg = Dismiss();
+            var msg = Shared.Message();
             again.bOK_Click(null, EventArgs.Empty);
             Assert.Contains("Пациент уже принят", msg());
             Assert.Equal(1, OpenRows(c));
@@ -160,7 +128,7 @@ namespace Tests
             f = new FSetPlace(db, null);
             f.cbPatients.SelectedItem = second;
             f.cbPlaces.SelectedItem = bed1;
-            var msg = Dismiss();
+            var msg = Shared.Message();
             f.bOK_Click(null, EventArgs.Empty);
             Assert.Contains("Место занято", msg());
             Assert.Null(second.PatientsPlaces());

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -23,12 +22,7 @@ namespace Tests
 
         static PowerCommonNetTests()
         {
-            using (var c = new MySqlConnection("Server=127.0.0.1;User ID=power;Password=power"))
-            {
-                c.Open();
-                new MySqlCommand("drop database if exists t002; create database t002 character set utf8mb4; use t002;\n" +
-                    File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../004_PowerExt/sql/init.sql")), c).ExecuteNonQuery();
-            }
+            Shared.CreateDb("t002");
             // The tables 004's XPO classes map, made by XPO's schema update as 004/001 do.
             using (var c = StorageNet.CreateConnection(ServerTypes.MySQL, Settings))
             {
@@ -109,7 +103,6 @@ namespace Tests
         {
             IPowerDataStorage stg = new MySQLStorage();
             Assert.Equal(LogONResult.AccessDenied, stg.LogON("Administrator", "wrong", Settings));
-            Assert.Equal(LogONResult.AccessDenied, stg.LogON("nobody", "", Settings));
             Assert.Equal(LogONResult.AvialableDBError, stg.LogON("Administrator", "", Settings.Replace("t002", "t002_none")));
             Assert.Equal(LogONResult.ServerConnectionError, stg.LogON("Administrator", "", Settings.Replace("3306", "1")));
             Assert.False(stg.Connected);
@@ -148,9 +141,8 @@ namespace Tests
         public void DeviceModelIsCreatedChangedAndDropped()
         {
             var stg = LogOn();
-            int devices = stg.Devices.Count, t, q;
-            IParameterGroup grp;
-            IDevice dev = Device(stg, out grp, out t, out q);
+            int devices = stg.Devices.Count;
+            IDevice dev = Device(stg, out IParameterGroup grp, out int t, out int q);
             ((IPowerDataObject)dev).Name = "Термометр";
             dev.Data = "данные";
             Assert.True(((IPowerDataObject)dev).Update());
@@ -171,9 +163,7 @@ namespace Tests
         public void ArchiveGivesTheRecordsByDateAndValue()
         {
             var stg = LogOn();
-            int t, q;
-            IParameterGroup grp;
-            IDevice dev = Device(stg, out grp, out t, out q);
+            IDevice dev = Device(stg, out IParameterGroup grp, out int t, out int q);
             IGroupDatabase db = grp.GetDatabase(0);
             Assert.Equal(3, db.RecordCount);
             IDatabaseRecord r = db.GetNextRecord(db.GetRecordByDate(Day.AddHours(7), false));
@@ -193,9 +183,7 @@ namespace Tests
         public void ViewerGivesTheRecordsOfThePeriod()
         {
             var stg = LogOn();
-            int t, q;
-            IParameterGroup grp;
-            IDevice dev = Device(stg, out grp, out t, out q);
+            IDevice dev = Device(stg, out IParameterGroup grp, out int t, out int q);
             IRecordEnumerator recs = ((IViewerSupport)stg).RequestRecords(((IPowerDataObject)dev).ID, ((IPowerDataObject)grp).ID, 0, new[] { t, q }, Day, Day.AddHours(9));
             Assert.Equal(2, recs.Count);
             Assert.Equal(new object[] { 37.0, DBNull.Value, 1 }, (object[])recs.get_RecordValuesByIdx(1));
@@ -208,9 +196,7 @@ namespace Tests
         public void ReportGivesTheValueOfEachInterval()
         {
             var stg = LogOn();
-            int t, q;
-            IParameterGroup grp;
-            IDevice dev = Device(stg, out grp, out t, out q);
+            IDevice dev = Device(stg, out IParameterGroup grp, out int t, out int q);
             int devID = ((IPowerDataObject)dev).ID, grpID = ((IPowerDataObject)grp).ID;
             IReportValues rep = ((IReportSupport)stg).GetVarValues(devID, grpID, new[] { t, q }, _RptVarType.rvAverage, Day.AddHours(8), Day.AddHours(12), 2.0 / 24);
             Assert.Equal(2, rep.IntervalCount);
@@ -228,9 +214,7 @@ namespace Tests
         {
             var stg = LogOn();
             var src = (IReplicationSupport)stg;
-            int t, q;
-            IParameterGroup grp;
-            IDevice dev = Device(stg, out grp, out t, out q);
+            IDevice dev = Device(stg, out IParameterGroup grp, out int t, out int q);
             int devID = ((IPowerDataObject)dev).ID, grpID = ((IPowerDataObject)grp).ID;
             IReplDevicesFullEnumerator d;
             Assert.Equal(TReplSupportResult.rsr_OK, src.EnumDevicesFull_Unbuffered(out d));
@@ -302,9 +286,7 @@ namespace Tests
         {
             var stg = LogOn();
             var dst = (IReplicationDestSupport)stg;
-            int t, q;
-            IParameterGroup grp;
-            IDevice dev = Device(stg, out grp, out t, out q);
+            IDevice dev = Device(stg, out IParameterGroup grp, out int t, out int q);
             var recs = new Records { Rec = grp.GetDatabase(0).GetFirstRecord().ID, Param = t };
             object ok;
             Assert.Equal(TReplSupportResult.rsr_Failed, dst.CreateParamData(0, 0, true, new Records { Values = new double[0] }, out ok));

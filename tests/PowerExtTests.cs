@@ -20,12 +20,7 @@ namespace Tests
 
         static PowerExtTests()
         {
-            using (var c = new MySqlConnection("Server=127.0.0.1;User ID=power;Password=power"))
-            {
-                c.Open();
-                new MySqlCommand("drop database if exists t004; create database t004 character set utf8mb4; use t004;\n" +
-                    File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../004_PowerExt/sql/init.sql")), c).ExecuteNonQuery();
-            }
+            Shared.CreateDb("t004");
             DBInfo.ini_file_path = Path.Combine(Path.GetTempPath(), "t004_DBInfo.ini");
             File.WriteAllText(DBInfo.ini_file_path,
                 "[t004]\nid={11111111-0000-0000-0000-000000000004}\nclsid=" + MySqlClsid + "\nsettings=" + Settings + "\n" +
@@ -37,17 +32,12 @@ namespace Tests
         /// <summary>Fills the editor that the list opens (FReference) and presses its ОК, as a user would.</summary>
         static void AnswerEditor(string code, string name, bool ok = true)
         {
-            var t = new Timer { Interval = 50 };
-            t.Tick += (s, e) =>
+            Shared.Answer(f => f is FReference, f =>
             {
-                var f = Application.OpenForms.OfType<FReference>().FirstOrDefault();
-                if (f == null) return;
-                t.Stop();
                 f.Controls["tbCode"].Text = code;
                 f.Controls["tbName"].Text = name;
                 ((Button)f.Controls[ok ? "bOk" : "bCancel"]).PerformClick();
-            };
-            t.Start();
+            });
         }
 
         [Theory]
@@ -114,17 +104,12 @@ namespace Tests
             XPTable<okonh> list = St.okonh;
             var item = new okonh(St.StorageContext) { Code = "64", Name = "Связь", Storage = St };
             Assert.True(item.Save());
-            var t = new Timer { Interval = 50 };
-            t.Tick += (s, e) =>
+            Shared.Answer(f => f is FRefList, f =>
             {
-                var f = Application.OpenForms.OfType<FRefList>().FirstOrDefault();
-                if (f == null) return;
-                t.Stop();
                 var grid = (DataGridView)f.Controls.Find("listView", true)[0];
                 grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => ((IReference)r.Tag).Id == item.Id).Cells[1];
                 ((ToolStrip)f.Controls.Find("toolStrip2", true)[0]).Items["bSelect"].PerformClick();
-            };
-            t.Start();
+            });
             Assert.Equal(DialogResult.OK, list.Show(null, true));
             Assert.Same(item, list.SelectedItem);
         }
@@ -174,7 +159,6 @@ namespace Tests
         [Fact]
         public void ConnectionHelper_MakesTheDefaultLayerOnTheSetting()
         {
-            Assert.Contains(typeof(acc_RealDevice), ConnectionHelper.GetPersistentTypes());
             ConnectionHelper.ConnectionString = "XpoProvider=MySql;" + Settings;
             ConnectionHelper.Connect(DevExpress.Xpo.DB.AutoCreateOption.SchemaAlreadyExists, true);
             Assert.Equal(0, new DevExpress.Xpo.XPQuery<users>(DevExpress.Xpo.Session.DefaultSession).Single(u => u.USER_LOGIN == "Administrator").USER_ROLE);

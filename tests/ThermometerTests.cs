@@ -2,11 +2,8 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using DevExpress.Xpo;
-using MSSQLDrvDotNet;
-using MySqlConnector;
 using PatientControl;
 using PowerExt;
 using Xunit;
@@ -19,7 +16,6 @@ namespace Tests
     /// </summary>
     public class ThermometerTests
     {
-        const string Server = "Server=127.0.0.1;Port=3306;User ID=power;Password=power";
         const string Api = "http://127.0.0.1:18086/";
         static PatientExt db;
         static customers ivanov, petrov;
@@ -31,13 +27,7 @@ namespace Tests
             MainForm.CurrentSettings.APISetting.Url = Api;
             if (db == null)
             {
-                using (var c = new MySqlConnection(Server))
-                {
-                    c.Open();
-                    new MySqlCommand("DROP DATABASE IF EXISTS t001_11t; CREATE DATABASE t001_11t CHARACTER SET utf8mb4; USE t001_11t;" +
-                        File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../004_PowerExt/sql/init.sql")), c).ExecuteNonQuery();
-                }
-                db = new PatientExt(new DBInfo { clsid = StorageNet.guidMySQL.ToString(), settings = Server + ";Database=t001_11t" });
+                db = Shared.PatientDb("t001_11t");
                 var type = new Devices_Type(db) { TYPE_NAME = "Термометр", Type_Guid = "{0341FD43-5FB0-44AF-905A-BD736CF17F50}" };
                 (t1, t2, t3) = (Thermometer(type, 1, "100"), Thermometer(type, 2, "200"), Thermometer(type, 3, "300"));
                 ivanov = new customers(db) { IsPerson = true, Surname = "Иванов", Name = "Иван", Patronymic = "Иванович" };
@@ -49,7 +39,7 @@ namespace Tests
                     Reading(real, DateTime.Now.AddMinutes(-10), 1);
                 }
                 db.CommitChanges();
-                new ApiServer.ApiServer(Api, Server + ";Database=t001_11t").Start();
+                new ApiServer.ApiServer(Api, Shared.Server + ";Database=t001_11t").Start();
             }
             MainForm._db = db;
             return db;
@@ -72,47 +62,6 @@ namespace Tests
             foreach (var param in adapter.adapter_parameters)
                 new data(db) { KeyIDs = new data.DataKey { records = record, adapter_parameters = param }, MEASURE_VALUE = new[] { 0, 36.6, 2.75, status }[(int)param.LOGICAL_ID] };
             db.CommitChanges();
-        }
-
-        static void Pump(Func<bool> done)
-        {
-            var end = DateTime.Now.AddSeconds(20);
-            while (!done())
-            {
-                Assert.True(DateTime.Now < end, "timed out");
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-        }
-
-        static object Field(object o, string name)
-        {
-            for (var t = o.GetType(); ; t = t.BaseType)
-                if (t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance) is FieldInfo f)
-                    return f.GetValue(o);
-        }
-
-        /// <summary>Acts on the next visible window whose class is named typeName (Mono's message box and file dialog forms).</summary>
-        static void Answer(string typeName, System.Action<Form> act)
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                var f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == typeName && x.Visible);
-                if (f == null)
-                    return;
-                timer.Stop();
-                act(f);
-            };
-            timer.Start();
-        }
-
-        /// <summary>Closes the next message box; the result gives its text.</summary>
-        static Func<string> AnswerMessage()
-        {
-            string text = null;
-            Answer("MessageBoxForm", m => { text = (string)Field(m, "msgbox_text"); m.Close(); });
-            return () => text;
         }
 
         [Fact]
@@ -138,13 +87,13 @@ namespace Tests
             f.Show();
             var call = DateTime.Now.AddSeconds(1);
             Reading(t2, call, 3);
-            Pump(() => f.Controls.Find("groupNewDevice", true)[0].Visible && DateTime.Now > call);
+            Shared.Until(() => f.Controls.Find("groupNewDevice", true)[0].Visible && DateTime.Now > call);
             ((Button)f.Controls.Find("bSave", true)[0]).PerformClick();
             Assert.True(t2.OriginalDev.CompareProps(3600, 38.5f));
             Assert.Null(petrov.PatientsDevice().end_date);
 
             Reading(t2, DateTime.Now.AddSeconds(1), 3);
-            Pump(() => f.DialogResult == DialogResult.OK);
+            Shared.Until(() => f.DialogResult == DialogResult.OK);
             Assert.Same(t2, petrov.PatientsDevice().real_device);
             Assert.NotNull(t3.PatientsAllDevices().Single().end_date);
             Assert.True(t3.OriginalDev.CompareProps(0));
@@ -159,7 +108,7 @@ namespace Tests
             var f = new FSetParamDevice(db, new Patient(ivanov));
             f.numPeriod.Value = 30;
             f.numTemp.Value = 38.7m;
-            var message = AnswerMessage();
+            var message = Shared.Message();
             f.bOK_Click(null, EventArgs.Empty);
             Assert.Equal(DialogResult.OK, f.DialogResult);
             Assert.True(t1.OriginalDev.CompareProps(1800, 38.7f));
@@ -181,13 +130,13 @@ namespace Tests
         {
             Db();
             var f = new MainForm();
-            var dialog = Field(f, "openFileDialog");
+            var dialog = Shared.Field<object>(f, "openFileDialog");
             foreach (var (json, reply) in new[] { ("[{\"code\":\"900\"}]", "Ok"), ("{\"code\":\"900\"}", "Неподходящая структура данных") })
             {
                 var file = Path.Combine(Path.GetTempPath(), $"t001_11_terms{json.Length}.json"); // mLoadTerms_Click leaves the file open
                 File.WriteAllText(file, json);
-                Answer("DialogForm", d => { ((ComboBox)Field(dialog, "fileNameComboBox")).Text = file; ((Button)Field(dialog, "openSaveButton")).PerformClick(); });
-                var shown = AnswerMessage();
+                Shared.Answer(d => d.GetType().Name == "DialogForm" && d.Visible, d => { Shared.Field<ComboBox>(dialog, "fileNameComboBox").Text = file; Shared.Field<Button>(dialog, "openSaveButton").PerformClick(); });
+                var shown = Shared.Message();
                 typeof(MainForm).GetMethod("mLoadTerms_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
                 Assert.Equal(reply, shown());
             }

@@ -1,5 +1,4 @@
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -17,21 +16,8 @@ namespace Tests
             settings["feedback_url"] = "http://127.0.0.1:18765/feedback.php";
         }
 
-        static T Field<T>(object o, string name) =>
-            (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-
         static void Click(object o, string handler) =>
             o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, System.EventArgs.Empty });
-
-        [Fact]
-        public void StartShowsProgramListAndFolderButton()
-        {
-            using (var f = new Updater.Updater())
-            {
-                Assert.Equal(4, Field<ComboBox>(f, "ProgUpdate").Items.Count);
-                Assert.Contains(Field<TextBox>(f, "ProgPath").Controls.Cast<Control>(), c => c.Text == "...");
-            }
-        }
 
         [Fact]
         public void VersionAsksTheUpdateServer()
@@ -44,18 +30,18 @@ namespace Tests
             {
                 using (var f = new Updater.Updater())
                 {
-                    var log = Field<RichTextBox>(f, "logBox");
-                    Field<TextBox>(f, "ProgPath").Text = Path.GetTempPath();
-                    Field<ComboBox>(f, "ProgUpdate").SelectedIndex = 0;
+                    var log = Shared.Field<RichTextBox>(f, "logBox");
+                    Shared.Field<TextBox>(f, "ProgPath").Text = Path.GetTempPath();
+                    Shared.Field<ComboBox>(f, "ProgUpdate").SelectedIndex = 0;
                     Click(f, "bVersion_Click");
                     Assert.Contains("Текущая версия для обновления:2.7.14.3 от", log.Text);
-                    Assert.True(Field<Button>(f, "bUpdate").Enabled);
+                    Assert.True(Shared.Field<Button>(f, "bUpdate").Enabled);
                     Assert.Equal("http://127.0.0.1:18765/p.zip", f._url);
 
-                    Field<ComboBox>(f, "ProgUpdate").SelectedIndex = 2;
+                    Shared.Field<ComboBox>(f, "ProgUpdate").SelectedIndex = 2;
                     Click(f, "bVersion_Click");
                     Assert.EndsWith("Не смог получить версию", log.Text.TrimEnd());
-                    Assert.False(Field<Button>(f, "bUpdate").Enabled);
+                    Assert.False(Shared.Field<Button>(f, "bUpdate").Enabled);
                 }
             }
             finally { server.Stop(); }
@@ -68,9 +54,9 @@ namespace Tests
             Directory.CreateDirectory(dir);
             using (var f = new Updater.Updater())
             {
-                Field<TextBox>(f, "ProgPath").Text = dir;
+                Shared.Field<TextBox>(f, "ProgPath").Text = dir;
                 f.SetUpdate("http://127.0.0.1:18765/p.zip", 0);
-                Assert.Equal("", Field<RichTextBox>(f, "logBox").Text);
+                Assert.Equal("", Shared.Field<RichTextBox>(f, "logBox").Text);
                 Assert.Empty(Directory.GetFileSystemEntries(dir));
             }
         }

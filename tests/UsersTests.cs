@@ -1,10 +1,6 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
-using MSSQLDrvDotNet;
-using MySqlConnector;
 using PatientControl;
 using PowerExt;
 using Xunit;
@@ -16,34 +12,21 @@ namespace Tests
     /// </summary>
     public class UsersTests
     {
-        const string Server = "Server=127.0.0.1;Port=3306;User ID=power;Password=power";
         static PatientExt db;
 
         public UsersTests()
         {
             if (db == null)
-            {
-                using (var c = new MySqlConnection(Server))
-                {
-                    c.Open();
-                    new MySqlCommand("DROP DATABASE IF EXISTS t001_13t; CREATE DATABASE t001_13t CHARACTER SET utf8mb4; USE t001_13t;" +
-                        File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../004_PowerExt/sql/init.sql")) +
-                        "UPDATE users SET USER_PASSWORD = 'admin' WHERE USER_LOGIN = 'Administrator';", c).ExecuteNonQuery();
-                }
-                db = new PatientExt(new DBInfo { clsid = StorageNet.guidMySQL.ToString(), settings = Server + ";Database=t001_13t" });
-            }
+                db = Shared.PatientDb("t001_13t", "UPDATE users SET USER_PASSWORD = 'admin' WHERE USER_LOGIN = 'Administrator';");
             MainForm._db = db;
             MainForm.session_id = 13;
             MainForm.CurrentDBUser = null;
             MainForm.AddLog("UsersTests");
         }
 
-        static T Field<T>(object o, string name) =>
-            (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        static DataGridView Grid(FUsers f) => Shared.Field<DataGridView>(f, "dgwUsers");
 
-        static DataGridView Grid(FUsers f) => Field<DataGridView>(f, "dgwUsers");
-
-        static void Click(FUsers f, string button) => Field<ToolStripButton>(f, button).PerformClick();
+        static void Click(FUsers f, string button) => Shared.Field<ToolStripButton>(f, button).PerformClick();
 
         static int Row(DataGridView g, string login) =>
             g.Rows.Cast<DataGridViewRow>().First(r => ((users)r.DataBoundItem).USER_LOGIN == login).Index;
@@ -70,34 +53,18 @@ namespace Tests
 
         static int LastLog() => Convert.ToInt32(Scalar("SELECT COALESCE(MAX(ID_LOG), 0) FROM log"));
 
-        /// <summary>Answers the next form that <paramref name="which"/> picks as soon as it shows.</summary>
-        static void Answer(Func<Form, bool> which, System.Action<Form> answer)
-        {
-            var t = new Timer { Interval = 50 };
-            t.Tick += (s, e) =>
-            {
-                var f = Application.OpenForms.Cast<Form>().FirstOrDefault(which);
-                if (f == null)
-                    return;
-                t.Stop();
-                answer(f);
-            };
-            t.Start();
-        }
-
         [Fact]
         public void Password_WrongShowsMessage_AdministratorsOpensFUsers()
         {
             var main = new MainForm();
-            string message = null;
             bool opened = false;
-            Answer(f => f is FPassword, p => { ((FPassword)p).tbPassword.Text = "wrong"; p.DialogResult = DialogResult.OK; });
-            Answer(f => f.GetType().Name == "MessageBoxForm", m => { message = Field<string>(m, "msgbox_text"); m.Close(); });
+            Shared.Answer(f => f is FPassword, p => { ((FPassword)p).tbPassword.Text = "wrong"; p.DialogResult = DialogResult.OK; });
+            var message = Shared.Message();
             main.mUsersControl.PerformClick();
-            Assert.Equal("Неверный пароль", message);
+            Assert.Equal("Неверный пароль", message());
 
-            Answer(f => f is FPassword, p => { ((FPassword)p).tbPassword.Text = "admin"; p.DialogResult = DialogResult.OK; });
-            Answer(f => f is FUsers, u => { opened = Grid((FUsers)u).RowCount == Convert.ToInt32(Scalar("SELECT COUNT(*) FROM users")); u.Close(); });
+            Shared.Answer(f => f is FPassword, p => { ((FPassword)p).tbPassword.Text = "admin"; p.DialogResult = DialogResult.OK; });
+            Shared.Answer(f => f is FUsers, u => { opened = Grid((FUsers)u).RowCount == Convert.ToInt32(Scalar("SELECT COUNT(*) FROM users")); u.Close(); });
             main.mUsersControl.PerformClick();
             Assert.True(opened);
             main.Dispose();

@@ -71,26 +71,23 @@ namespace PatientControl
                 return;
             }
             ActionTime = real.OriginalDev.LastDateData() ?? DateTime.MinValue;
-            double temp;
-            values.TryGetValue(EParameter.Temperature, out temp);
             if (real.OriginalDev.AlarmPressed())
                 Action = Action.btn_alarm;
-            else if (values.ContainsKey(EParameter.Temperature) && temp >= MaxTemperature(real.OriginalDev))
+            else if (values.TryGetValue(EParameter.Temperature, out double temp) && temp >= MaxTemperature(real.OriginalDev))
                 Action = Action.max_temp;
             else
                 Action = Action.Clear;
         }
 
         /// <summary>
-        /// Надпись плитки: место, фамилия и последняя температура; возвращает последние показания.
+        /// Надпись плитки: место, фамилия и последняя температура.
         /// </summary>
-        internal System.Collections.Generic.Dictionary<EParameter, double> ShowValues()
+        void ShowValues()
         {
             var values = Patient?.Device?.real_device?.LastPatientParams();
             Text = (Patient?.Place?.address.Name ?? "") + "\n" + Patient?.Surname;
             if (values != null && values.TryGetValue(EParameter.Temperature, out double temp))
                 Text += $"\n{temp:F1}°";
-            return values;
         }
 
         /// <summary>

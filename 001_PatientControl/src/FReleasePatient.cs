@@ -18,15 +18,7 @@ namespace PatientControl
         {
             InitializeComponent();
             _db = db;
-            cbPatients.DisplayMember = "FullName";
-            cbPatients.Items.AddRange(_db.customers.PatientsReception().Select(p => p.customer).OrderBy(c => c.FullName).ToArray());
-            if (customer != null)
-            {
-                if (!cbPatients.Items.Contains(customer))
-                    cbPatients.Items.Add(customer);
-                cbPatients.SelectedItem = customer;
-                cbPatients.Enabled = false;
-            }
+            FSetPlace.FillPatients(cbPatients, _db, customer);
             dtEnd.Value = DateTime.Now;
         }
 
@@ -46,7 +38,6 @@ namespace PatientControl
                 var dev = real.OriginalDev;
                 dev.Reload();
                 var prop = JObject.Parse(dev.DEVICE_DATA);
-                float max_temp = prop["properties"]?["max_temp"]?.Value<float>() ?? MainForm.CurrentSettings.Max_Temperature;
                 if (prop["def_max_temp_offset"] != null)
                 {
                     // Поправка снимается сразу (как devices.Save в FSetDevice), до ответа сервера, который сам пишет DEVICE_DATA.
@@ -54,7 +45,7 @@ namespace PatientControl
                     dev.DEVICE_DATA = prop.ToString(Newtonsoft.Json.Formatting.None);
                     _db.SubmitChanges();
                 }
-                if (!patient.SendParams(0, max_temp))
+                if (!patient.SendParams(0, ActionBatton.MaxTemperature(dev)))
                 {
                     MessageBox.Show(APICalling.Error ?? "Термометр не освобождён", Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;

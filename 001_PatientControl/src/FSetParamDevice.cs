@@ -10,16 +10,13 @@ namespace PatientControl
     /// </summary>
     partial class FSetParamDevice : Form
     {
-        readonly PatientExt _db;
         readonly Patient patient;
 
         public FSetParamDevice(PatientExt db, Patient patient)
         {
             InitializeComponent();
-            _db = db;
             this.patient = patient;
             lDevice.Text = patient.DataString + "\n" + (patient.Device == null ? "Термометр не выдан" : patient.DeviceName);
-            bOK.Enabled = patient.Device != null;
             var dev = patient.Device?.real_device?.OriginalDev;
             dev?.Reload();
             var prop = string.IsNullOrEmpty(dev?.DEVICE_DATA) ? null : JObject.Parse(dev.DEVICE_DATA)["properties"];

@@ -17,19 +17,27 @@ namespace PatientControl
         {
             InitializeComponent();
             _db = db;
-            cbPatients.DisplayMember = "FullName";
-            cbPatients.Items.AddRange(_db.customers.PatientsReception().Select(p => p.customer).OrderBy(c => c.FullName).ToArray());
-            if (customer != null)
-            {
-                if (!cbPatients.Items.Contains(customer))
-                    cbPatients.Items.Add(customer);
-                cbPatients.SelectedItem = customer;
-                cbPatients.Enabled = false;
-            }
+            FillPatients(cbPatients, _db, customer);
             // Места — адреса без вложенных.
             cbPlaces.DisplayMember = "FullStringAddress";
             cbPlaces.Items.AddRange(_db.QueryInTransaction<acc_PostAdress>().ToList().Where(a => a.acc_PostAdressCollection.Count == 0)
                 .OrderBy(a => a.FullStringAddress).ToArray());
+        }
+
+        /// <summary>
+        /// Принятые пациенты в cb; заданный пациент выбран и не меняется (также FReleasePatient).
+        /// </summary>
+        internal static void FillPatients(ComboBox cb, PatientExt db, customers customer)
+        {
+            cb.DisplayMember = "FullName";
+            cb.Items.AddRange(db.customers.PatientsReception().Select(p => p.customer).OrderBy(c => c.FullName).ToArray());
+            if (customer != null)
+            {
+                if (!cb.Items.Contains(customer))
+                    cb.Items.Add(customer);
+                cb.SelectedItem = customer;
+                cb.Enabled = false;
+            }
         }
 
         internal void bOK_Click(object sender, EventArgs e)

@@ -14,8 +14,8 @@ namespace PatientControl
     {
         static readonly Dictionary<Action, string> names = new Dictionary<Action, string>
         {
-            [Action.none] = "Нет данных",
-            [Action.Clear] = "Норма",
+            [Action.none] = "Норма",
+            [Action.Clear] = "Нет событий",
             [Action.btn_alarm] = "Вызов",
             [Action.charging] = "На зарядке",
             [Action.max_temp] = "Температура тревоги",

@@ -166,7 +166,7 @@ namespace PatientControl
             foreach (var serie in chartTemp.Series)
                 serie.Points.Clear();
             var cust = pat?.Data as customers;
-            if (cust == null || !pat.isPatient)
+            if (cust == null)
                 return;
             int hours = rangeTrackBarControl1.Value.Maximum;
             foreach (var p in cust.LastPeriodTemperature(hours).OrderBy(p => p.Key))

@@ -2,7 +2,8 @@
  * Value converters of the model: XMLConverter turns the stored add-in parameter text into an
  * XElement and back; ArrayByteConverter keeps a text property (devices.DEVICE_DATA) in a binary
  * column as UTF-8 bytes. EAdapterType is the adapter kind stored as its number (pt_adapters,
- * acc_ref_adapters); the code maps only numbers below the member count back to members.
+ * acc_ref_adapters); the code maps only numbers below the member count back to members, and
+ * pt_adapters says there are three (the report kinds: heat, water, gas).
  */
 namespace PowerExt
 {
@@ -15,8 +16,7 @@ namespace PowerExt
     {
         Heat,
         Water,
-        Gas,
-        Electricity
+        Gas
     }
 
     public class XMLConverter : ValueConverter

@@ -32,14 +32,8 @@ namespace PowerExt
             _storage = storage;
             IDbConnection db = StorageNet.CreateConnection(storage.SType, storage.connStr);
             db.Open();
-            IDataStore provider;
-            switch (storage.SType)
-            {
-                case ServerTypes.MySQL: provider = new CustomMySqlConnectionProvider(db, AutoCreateOption.DatabaseAndSchema); break;
-                case ServerTypes.MSSQLServer: provider = new CustomMsSqlConnectionProvider(db, AutoCreateOption.DatabaseAndSchema); break;
-                case ServerTypes.Oracle: provider = new OracleProvider(db, AutoCreateOption.DatabaseAndSchema); break;
-                default: provider = new CustomFirebirdProvider(db, AutoCreateOption.DatabaseAndSchema); break;
-            }
+            // Only a MySQL connection can be made (CreateConnection refuses the other kinds).
+            IDataStore provider = new CustomMySqlConnectionProvider(db, AutoCreateOption.DatabaseAndSchema);
             ReflectionDictionary dict = new ReflectionDictionary();
             dict.GetDataStoreSchema(ConnectionHelper.GetPersistentTypes());
             var dl = new SimpleDataLayer(dict, provider);

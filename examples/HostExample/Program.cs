@@ -272,7 +272,7 @@ namespace HostExample
 
             // LogX on this storage, used through its own controls as a user would: the day's sessions, the
             // messages of the last one that has any, a day back and forward again.
-            Control logX = (Control)CreateByClsid(((IPowerDataStorage)stg).LogActiveX);
+            Control logX = (Control)CreateByClsid(stg.LogActiveX);
             ((IStorageActiveX)logX).Storage = stg;
             using (Form f = new Form { Text = "Журнал", Width = 900, Height = 500 })
             {

@@ -43,8 +43,6 @@ namespace ApiServer
             }) { IsBackground = true }.Start();
         }
 
-        public void Stop() { listener.Close(); }
-
         string Answer(HttpListenerRequest request)
         {
             var path = request.Url.AbsolutePath.Trim('/').Split('/');

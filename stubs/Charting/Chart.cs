@@ -9,8 +9,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
 {
     public enum SeriesChartType { Point, Line }
     public enum MarkerStyle { None, Circle }
-    public enum ChartValueType { Auto, Double, DateTime }
-    public enum Docking { Top, Right, Bottom, Left }
+    public enum ChartValueType { Auto, DateTime }
+    public enum Docking { Bottom }
     public enum ChartElementType { Nothing, DataPoint, PlottingArea }
 
     public class LabelStyle { public string Format { get; set; } = ""; }
@@ -79,7 +79,10 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public class SeriesCollection : Collection<Series>
     {
+        readonly Chart owner;
+        internal SeriesCollection(Chart owner) { this.owner = owner; }
         public Series this[string name] => this.First(s => s.Name == name);
+        protected override void InsertItem(int index, Series item) { base.InsertItem(index, item); item.Points.Owner = owner; owner.Invalidate(); }
     }
 
     public class HitTestResult
@@ -114,22 +117,16 @@ namespace System.Windows.Forms.DataVisualization.Charting
         {
             DoubleBuffered = true;
             BackColor = Color.White;
-            Series.ListChanged = s => { s.Points.Owner = this; Invalidate(); };
+            Series = new SeriesCollection(this);
         }
 
         public Collection<ChartArea> ChartAreas { get; } = new Collection<ChartArea>();
         public Collection<Legend> Legends { get; } = new Collection<Legend>();
-        public ChartSeries Series { get; } = new ChartSeries();
+        public SeriesCollection Series { get; }
 
         public event EventHandler<ToolTipEventArgs> GetToolTipText;
         public event EventHandler<ViewEventArgs> AxisViewChanged;
         public event EventHandler<ViewEventArgs> AxisViewChanging;
-
-        public class ChartSeries : SeriesCollection
-        {
-            internal Action<Series> ListChanged;
-            protected override void InsertItem(int index, Series item) { base.InsertItem(index, item); ListChanged?.Invoke(item); }
-        }
 
         PointF ToScreen(double x, double y) => new PointF(
             plot.Left + (float)((x - x0) / (x1 - x0) * plot.Width),

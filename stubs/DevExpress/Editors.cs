@@ -13,9 +13,9 @@ using DevExpress.XtraTreeList.ViewInfo;
 
 namespace DevExpress.Utils
 {
-    public enum DefaultBoolean { True, False, Default }
-    public enum FormatType { None, Numeric, DateTime, Custom }
-    public enum HorzAlignment { Default, Near, Center, Far }
+    public enum DefaultBoolean { True }
+    public enum FormatType { None, DateTime }
+    public enum HorzAlignment { Default }
 
     public class FormatInfo
     {
@@ -37,7 +37,7 @@ namespace DevExpress.Utils
 
 namespace DevExpress.Data
 {
-    public enum ColumnSortOrder { None, Ascending, Descending }
+    public enum ColumnSortOrder { Ascending }
 }
 
 namespace DevExpress.XtraEditors.Controls
@@ -46,8 +46,7 @@ namespace DevExpress.XtraEditors.Controls
 
     public class EditorButton
     {
-        public EditorButton(ButtonPredefines kind) { Kind = kind; }
-        public ButtonPredefines Kind { get; }
+        public EditorButton(ButtonPredefines kind) { }
     }
 
     public class LookUpColumnInfo
@@ -55,26 +54,17 @@ namespace DevExpress.XtraEditors.Controls
         public LookUpColumnInfo(string fieldName, string caption, int width, Utils.FormatType formatType, string formatString, bool visible,
             Utils.HorzAlignment alignment, Data.ColumnSortOrder sortOrder, Utils.DefaultBoolean allowSort)
         {
-            FieldName = fieldName;
-            Caption = caption;
         }
-        public string FieldName { get; }
-        public string Caption { get; }
     }
 
-    public class ChangingEventArgs : CancelEventArgs
-    {
-        public ChangingEventArgs(object oldValue, object newValue) { OldValue = oldValue; NewValue = newValue; }
-        public object OldValue { get; }
-        public object NewValue { get; }
-    }
+    public class ChangingEventArgs : EventArgs { }
 
     public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
 }
 
 namespace DevExpress.XtraEditors.Repository
 {
-    public enum CalendarView { Default, Vista }
+    public enum CalendarView { Vista }
 
     public class MaskProperties
     {
@@ -98,17 +88,14 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemLookUpEdit : RepositoryItem
     {
         readonly LookUpEdit owner;
-        object dataSource;
         internal RepositoryItemLookUpEdit(LookUpEdit owner) { this.owner = owner; }
         public List<LookUpColumnInfo> Columns { get; } = new List<LookUpColumnInfo>();
 
         /// <summary>The rows offered; setting it refills the list and clears the choice.</summary>
         public object DataSource
         {
-            get { return dataSource; }
             set
             {
-                dataSource = value;
                 owner.Items.Clear();
                 if (value is IEnumerable rows)
                     foreach (var row in rows) owner.Items.Add(row);
@@ -209,8 +196,7 @@ namespace DevExpress.XtraEditors
 
     public struct TrackBarRange
     {
-        public TrackBarRange(int minimum, int maximum) { Minimum = minimum; Maximum = maximum; }
-        public int Minimum { get; }
+        public TrackBarRange(int minimum, int maximum) { Maximum = maximum; }
         public int Maximum { get; }
     }
 
@@ -219,8 +205,6 @@ namespace DevExpress.XtraEditors
     /// </summary>
     public class RangeTrackBarControl : TrackBar
     {
-        int last;
-
         public new TrackBarRange Value
         {
             get { return new TrackBarRange(Minimum, base.Value); }
@@ -231,14 +215,7 @@ namespace DevExpress.XtraEditors
 
         protected override void OnValueChanged(EventArgs e)
         {
-            var args = new ChangingEventArgs(new TrackBarRange(Minimum, last), Value);
-            EditValueChanging?.Invoke(this, args);
-            if (args.Cancel)
-            {
-                base.Value = last;
-                return;
-            }
-            last = base.Value;
+            EditValueChanging?.Invoke(this, new ChangingEventArgs());
             base.OnValueChanged(e);
         }
     }
@@ -264,7 +241,6 @@ namespace DevExpress.XtraTreeList.Columns
     {
         public string FieldName { get; set; }
         public string Caption { get; set; }
-        public bool Visible { get; set; } = true;
     }
 }
 
@@ -290,8 +266,7 @@ namespace DevExpress.XtraTreeList
 {
     public class FocusedNodeChangedEventArgs : EventArgs
     {
-        public FocusedNodeChangedEventArgs(TreeListNode oldNode, TreeListNode node) { OldNode = oldNode; Node = node; }
-        public TreeListNode OldNode { get; }
+        public FocusedNodeChangedEventArgs(TreeListNode oldNode, TreeListNode node) { Node = node; }
         public TreeListNode Node { get; }
     }
 
@@ -299,12 +274,10 @@ namespace DevExpress.XtraTreeList
 
     /// <summary>
     /// Tree of the rows of DataSource: a row hangs under the row whose KeyFieldName value equals its ParentFieldName
-    /// value; the node's text is the visible columns' values.
+    /// value; the node's text is the columns' values.
     /// </summary>
     public class TreeList : TreeView
     {
-        object dataSource;
-        TreeListNode focused;
         readonly Dictionary<object, TreeListNode> byKey = new Dictionary<object, TreeListNode>();
 
         public TreeList()
@@ -324,14 +297,11 @@ namespace DevExpress.XtraTreeList
 
         public object DataSource
         {
-            get { return dataSource; }
             set
             {
-                dataSource = value;
                 BeginUpdate();
                 base.Nodes.Clear();
                 byKey.Clear();
-                focused = null;
                 var rows = new List<TreeListNode>();
                 if (value is IEnumerable list)
                     foreach (var row in list)
@@ -370,9 +340,7 @@ namespace DevExpress.XtraTreeList
         protected override void OnAfterSelect(TreeViewEventArgs e)
         {
             base.OnAfterSelect(e);
-            var old = focused;
-            focused = SelectedNode as TreeListNode;
-            FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(old, focused));
+            FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(null, SelectedNode as TreeListNode));
         }
 
         static object Field(object row, string name) => string.IsNullOrEmpty(name) ? null : row?.GetType().GetProperty(name)?.GetValue(row);
@@ -381,7 +349,7 @@ namespace DevExpress.XtraTreeList
         {
             var parts = new List<string>();
             foreach (var c in Columns)
-                if (c.Visible && Field(row, c.FieldName) is object v && v.ToString() != "")
+                if (Field(row, c.FieldName) is object v && v.ToString() != "")
                     parts.Add(v.ToString());
             return parts.Count > 0 ? string.Join(" — ", parts) : row?.ToString();
         }

@@ -19,7 +19,6 @@ namespace DevExpress.Xpo
     {
         internal bool isNew, isDeleted, loading, saving;
         internal object key;
-        internal Dictionary<XPMemberInfo, object> extra;
         Dictionary<XPMemberInfo, XPCollection> collections;
         static readonly Dictionary<string, CriteriaOperator> aliases = new Dictionary<string, CriteriaOperator>();
 
@@ -247,7 +246,6 @@ namespace DevExpress.Xpo
             if (t.IsInstanceOfType(raw)) return raw;
             if (t.IsEnum) return Enum.ToObject(t, Convert.ToInt64(raw));
             if (t == typeof(string)) return raw is byte[] ? Encoding.UTF8.GetString((byte[])raw) : Convert.ToString(raw, CultureInfo.InvariantCulture);
-            if (t == typeof(Guid)) return raw is byte[] ? new Guid((byte[])raw) : new Guid(raw.ToString());
             if (t == typeof(char)) { var s = raw.ToString(); return s.Length > 0 ? s[0] : '\0'; }
             if (t == typeof(byte[])) return raw is string ? Encoding.UTF8.GetBytes((string)raw) : raw;
             return Convert.ChangeType(raw, t, CultureInfo.InvariantCulture);
@@ -265,7 +263,7 @@ namespace DevExpress.Xpo
             }
             if (m.Converter != null && (v = m.Converter.ConvertToStorageType(v)) == null) return DBNull.Value;
             if (v is Enum) return Convert.ToInt32(v);
-            if (v is char || v is Guid) return v.ToString();
+            if (v is char) return v.ToString();
             if (v is DateTime && (DateTime)v == DateTime.MinValue) return DBNull.Value;
             return v;
         }
@@ -421,18 +419,17 @@ namespace DevExpress.Xpo
             }
         }
 
-        public T GetObjectByKey<T>(object id) where T : class { return (T)GetObjectByKey(GetClassInfo(typeof(T)), id); }
-
-        public object GetObjectByKey(XPClassInfo classInfo, object id)
+        public T GetObjectByKey<T>(object id) where T : class
         {
             if (id == null) return null;
+            var classInfo = GetClassInfo(typeof(T));
             var key = NormKey(classInfo.KeyColumns[0], id);
             lock (sync)
             {
                 XPBaseObject o;
                 if (!Map(classInfo).TryGetValue(key, out o)) LoadByKeys(classInfo, new List<object> { key });
                 Map(classInfo).TryGetValue(key, out o);
-                return o;
+                return (T)(object)o;
             }
         }
 
@@ -614,10 +611,9 @@ namespace DevExpress.Xpo
         #endregion
 
         #region SQL
-        public SelectedData ExecuteQuery(string sql) { return ExecuteQuery(sql, null, null); }
-        public SelectedData ExecuteQuery(string sql, string[] parameterNames, object[] parameterValues)
+        public SelectedData ExecuteQuery(string sql)
         {
-            var rows = Provider.Query(sql, parameterNames, parameterValues)
+            var rows = Provider.Query(sql)
                 .Select(r => new SelectStatementResultRow(r.Select(v => v is DBNull ? null : v).ToArray())).ToArray();
             return new SelectedData(new SelectStatementResult(rows));
         }
@@ -637,8 +633,6 @@ namespace DevExpress.Xpo
     /// <summary>A session that is always in a transaction: CommitChanges writes everything, DropChanges undoes it.</summary>
     public class UnitOfWork : Session
     {
-        public UnitOfWork() { }
-        public UnitOfWork(IDataLayer layer) : base(layer) { }
         public override bool InTransaction { get { return true; } }
         public void CommitChanges() { FlushChanges(); }
         public void DropChanges() { Rollback(); }
@@ -703,27 +697,27 @@ namespace DevExpress.Xpo
     public interface IDataLayer
     {
         ReflectionDictionary Dictionary { get; }
-        UpdateSchemaResult UpdateSchema(bool dontCreateIfFirstTableNotExist, params XPClassInfo[] types);
     }
 
     /// <summary>Classes of a dictionary over a provider. With AutoCreateOption DatabaseAndSchema or SchemaOnly a class's
     /// table and columns are created when it is first used; UpdateSchema does it for all classes at once.</summary>
     public class SimpleDataLayer : IDataLayer
     {
+        readonly IDataStore provider;
+
         public SimpleDataLayer(ReflectionDictionary dictionary, IDataStore provider)
         {
             Dictionary = dictionary;
-            ConnectionProvider = provider;
+            this.provider = provider;
         }
 
         public ReflectionDictionary Dictionary { get; private set; }
-        internal IDataStore ConnectionProvider { get; private set; }
 
         internal MySqlConnectionProvider Provider
         {
             get
             {
-                var p = ConnectionProvider as MySqlConnectionProvider;
+                var p = provider as MySqlConnectionProvider;
                 if (p == null) throw new InvalidOperationException("The data layer has no connection provider.");
                 return p;
             }
@@ -740,16 +734,15 @@ namespace DevExpress.Xpo
 
         /// <summary>No types: all classes of the dictionary. With <paramref name="dontCreateIfFirstTableNotExist"/> nothing is
         /// created while the first class's table is missing.</summary>
-        public UpdateSchemaResult UpdateSchema(bool dontCreateIfFirstTableNotExist, params XPClassInfo[] types)
+        public void UpdateSchema(bool dontCreateIfFirstTableNotExist, params XPClassInfo[] types)
         {
-            var classes = types != null && types.Length > 0 ? types : Dictionary.Ordered.ToArray();
+            var classes = types.Length > 0 ? types : Dictionary.Ordered.ToArray();
             var p = Provider;
-            if (classes.Length == 0) return UpdateSchemaResult.SchemaExists;
-            if (dontCreateIfFirstTableNotExist && !p.TableExists(classes[0].TableName)) return UpdateSchemaResult.FirstTableNotExists;
-            if (!p.CanCreateSchema) return UpdateSchemaResult.SchemaExists;
+            if (classes.Length == 0) return;
+            if (dontCreateIfFirstTableNotExist && !p.TableExists(classes[0].TableName)) return;
+            if (!p.CanCreateSchema) return;
             p.UpdateSchema(classes);
             lock (p.Ensured) foreach (var ci in classes) p.Ensured.Add(ci);
-            return UpdateSchemaResult.SchemaExists;
         }
     }
 

@@ -80,6 +80,6 @@ namespace DevExpress.Xpo
     public sealed class MemberDesignTimeVisibilityAttribute : Attribute { public MemberDesignTimeVisibilityAttribute(bool isVisible) { } }
     public sealed class OptimisticLockingAttribute : Attribute { public OptimisticLockingAttribute(bool enabled) { } }
     public sealed class DeferredDeletionAttribute : Attribute { public DeferredDeletionAttribute(bool enabled) { } }
-    public enum OptimisticLockingReadMergeBehavior { Default, Ignore }
+    public enum OptimisticLockingReadMergeBehavior { Ignore }
     public sealed class MergeCollisionBehaviorAttribute : Attribute { public MergeCollisionBehaviorAttribute(OptimisticLockingReadMergeBehavior behavior) { } }
 }

@@ -1,8 +1,7 @@
 // Stands in for DevExpress XPO's criteria language, as far as the persistent aliases use it:
-// [Member.Path], null, literals, = and <>, Iif(condition, a, b); evaluated in memory on one object.
+// [Member.Path], null, =, Iif(condition, a, b); evaluated in memory on one object.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Reflection;
 
 namespace DevExpress.Data.Filtering
@@ -20,10 +19,9 @@ namespace DevExpress.Data.Filtering
 
         internal abstract object Evaluate(object obj);
 
-        sealed class Value : CriteriaOperator
+        sealed class Null : CriteriaOperator
         {
-            public object V;
-            internal override object Evaluate(object obj) { return V; }
+            internal override object Evaluate(object obj) { return null; }
         }
 
         sealed class Property : CriteriaOperator
@@ -34,8 +32,7 @@ namespace DevExpress.Data.Filtering
                 foreach (var name in Path.Split('.'))
                 {
                     if (obj == null) return null;
-                    var pi = obj.GetType().GetProperty(name, BindingFlags.Public | BindingFlags.Instance)
-                        ?? obj.GetType().GetProperty(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+                    var pi = obj.GetType().GetProperty(name, BindingFlags.Public | BindingFlags.Instance);
                     if (pi == null) throw new InvalidOperationException("No member " + name + " in " + obj.GetType().Name);
                     obj = pi.GetValue(obj, null);
                 }
@@ -45,14 +42,8 @@ namespace DevExpress.Data.Filtering
 
         sealed class Binary : CriteriaOperator
         {
-            public CriteriaOperator L, R; public bool NotEqual;
-            internal override object Evaluate(object obj)
-            {
-                object a = L.Evaluate(obj), b = R.Evaluate(obj);
-                bool eq = a == null || b == null ? a == b
-                    : a.Equals(b) || (a is IConvertible && b is IConvertible && !(a is string) && !(b is string) && Convert.ToDecimal(a) == Convert.ToDecimal(b));
-                return eq != NotEqual;
-            }
+            public CriteriaOperator L, R;
+            internal override object Evaluate(object obj) { return Equals(L.Evaluate(obj), R.Evaluate(obj)); }
         }
 
         sealed class Iif : CriteriaOperator
@@ -81,7 +72,6 @@ namespace DevExpress.Data.Filtering
             public CriteriaOperator Expr()
             {
                 var left = Primary();
-                if (Take("<>") || Take("!=")) return new Binary { L = left, R = Primary(), NotEqual = true };
                 if (Take("=")) return new Binary { L = left, R = Primary() };
                 return left;
             }
@@ -89,14 +79,11 @@ namespace DevExpress.Data.Filtering
             CriteriaOperator Primary()
             {
                 Skip();
-                if (Take("(")) { var e = Expr(); Expect(")"); return e; }
                 if (Take("[")) { int end = text.IndexOf(']', pos); var path = text.Substring(pos, end - pos); pos = end + 1; return new Property { Path = path }; }
-                if (Take("'")) { int end = text.IndexOf('\'', pos); var s = text.Substring(pos, end - pos); pos = end + 1; return new Value { V = s }; }
                 int start = pos;
-                while (pos < text.Length && (char.IsLetterOrDigit(text[pos]) || text[pos] == '.' || text[pos] == '_' || text[pos] == '-')) pos++;
+                while (pos < text.Length && char.IsLetter(text[pos])) pos++;
                 var word = text.Substring(start, pos - start);
-                if (word.Equals("null", StringComparison.OrdinalIgnoreCase)) return new Value();
-                if (word.Equals("true", StringComparison.OrdinalIgnoreCase) || word.Equals("false", StringComparison.OrdinalIgnoreCase)) return new Value { V = bool.Parse(word) };
+                if (word.Equals("null", StringComparison.OrdinalIgnoreCase)) return new Null();
                 if (word.Equals("Iif", StringComparison.OrdinalIgnoreCase) && Take("("))
                 {
                     var args = new List<CriteriaOperator> { Expr() };
@@ -104,9 +91,6 @@ namespace DevExpress.Data.Filtering
                     Expect(")");
                     return new Iif { Args = args };
                 }
-                int i; double d;
-                if (int.TryParse(word, NumberStyles.Integer, CultureInfo.InvariantCulture, out i)) return new Value { V = i };
-                if (double.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out d)) return new Value { V = d };
                 throw new FormatException("Cannot parse criteria near: " + text.Substring(start));
             }
         }

@@ -8,14 +8,9 @@ using DevExpress.Xpo.Metadata;
 
 namespace DevExpress.Xpo.DB
 {
-    public enum AutoCreateOption { DatabaseAndSchema, SchemaOnly, None, SchemaAlreadyExists }
+    public enum AutoCreateOption { DatabaseAndSchema, SchemaOnly, SchemaAlreadyExists }
 
-    public enum UpdateSchemaResult { SchemaExists, FirstTableNotExists }
-
-    public interface IDataStore
-    {
-        AutoCreateOption AutoCreateOption { get; }
-    }
+    public interface IDataStore { }
 
     public class SelectStatementResultRow
     {
@@ -48,12 +43,11 @@ namespace DevExpress.Xpo.DB
         public MySqlConnectionProvider(IDbConnection connection, AutoCreateOption autoCreateOption)
         {
             Connection = connection;
-            AutoCreateOption = autoCreateOption;
+            CanCreateSchema = autoCreateOption == AutoCreateOption.DatabaseAndSchema || autoCreateOption == AutoCreateOption.SchemaOnly;
         }
 
         internal IDbConnection Connection { get; private set; }
-        public AutoCreateOption AutoCreateOption { get; private set; }
-        internal bool CanCreateSchema { get { return AutoCreateOption == AutoCreateOption.DatabaseAndSchema || AutoCreateOption == AutoCreateOption.SchemaOnly; } }
+        internal bool CanCreateSchema { get; private set; }
 
         internal static string Q(string name) { return "`" + name.Replace("`", "``") + "`"; }
 
@@ -66,7 +60,7 @@ namespace DevExpress.Xpo.DB
             for (int i = 0; names != null && i < names.Length; i++)
             {
                 var p = cmd.CreateParameter();
-                p.ParameterName = names[i].StartsWith("@") || names[i].StartsWith("?") ? names[i] : "@" + names[i];
+                p.ParameterName = "@" + names[i];
                 p.Value = values[i] ?? DBNull.Value;
                 cmd.Parameters.Add(p);
             }
@@ -125,29 +119,20 @@ namespace DevExpress.Xpo.DB
         internal static string SqlType(XPMemberInfo m)
         {
             var t = m.StorageType;
-            t = Nullable.GetUnderlyingType(t) ?? t;
-            if (t.IsEnum) return "INT";
             switch (Type.GetTypeCode(t))
             {
                 case TypeCode.Boolean: return "TINYINT(1)";
                 case TypeCode.Byte: return "TINYINT UNSIGNED";
-                case TypeCode.SByte: return "TINYINT";
                 case TypeCode.Int16: return "SMALLINT";
                 case TypeCode.UInt16: return "SMALLINT UNSIGNED";
                 case TypeCode.Int32: return "INT";
-                case TypeCode.UInt32: return "INT UNSIGNED";
-                case TypeCode.Int64: return "BIGINT";
-                case TypeCode.UInt64: return "BIGINT UNSIGNED";
                 case TypeCode.Single: return "FLOAT";
                 case TypeCode.Double: return "DOUBLE";
-                case TypeCode.Decimal: return "DECIMAL(28,8)";
                 case TypeCode.DateTime: return "DATETIME";
                 case TypeCode.Char: return "CHAR(1)";
                 case TypeCode.String:
-                    int size = m.ReferenceType != null ? m.ReferenceType.KeyProperty.Size : m.Size;
-                    return size <= 0 || size > 1000 ? "LONGTEXT" : "VARCHAR(" + size + ")";
+                    return m.Size <= 0 || m.Size > 1000 ? "LONGTEXT" : "VARCHAR(" + m.Size + ")";
             }
-            if (t == typeof(Guid)) return "CHAR(36)";
             if (t == typeof(byte[])) return "LONGBLOB";
             throw new NotSupportedException("No column type for " + t);
         }

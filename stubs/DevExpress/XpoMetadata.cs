@@ -234,24 +234,14 @@ namespace DevExpress.Xpo.Metadata
 
         internal object GetValue(object obj)
         {
-            if (property != null) return property.GetValue(obj, null);
-            if (field != null) return field.GetValue(obj);
-            var o = (XPBaseObject)obj;
-            if (IsCollection) return o.GetCollectionCore(this);
-            object v;
-            return o.extra != null && o.extra.TryGetValue(this, out v) ? v : null;
+            return property != null ? property.GetValue(obj, null) : field.GetValue(obj);
         }
 
         internal void SetValue(object obj, object value)
         {
             if (value == null && MemberType.IsValueType && Nullable.GetUnderlyingType(MemberType) == null) value = Activator.CreateInstance(MemberType);
             if (property != null) { if (property.CanWrite) property.SetValue(obj, value, null); }
-            else if (field != null) field.SetValue(obj, value);
-            else if (!IsCollection)
-            {
-                var o = (XPBaseObject)obj;
-                (o.extra ?? (o.extra = new Dictionary<XPMemberInfo, object>()))[this] = value;
-            }
+            else field.SetValue(obj, value);
         }
 
         public override string ToString() { return Owner + "." + Name; }

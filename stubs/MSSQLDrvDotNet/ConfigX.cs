@@ -7,14 +7,9 @@ namespace MSSQLDrvDotNet
 {
     public partial class ConfigX : UserControl
     {
-        protected ServerTypes FType;
-
-        public ConfigX() : this(ServerTypes.MySQL) { }
-
         public ConfigX(ServerTypes aType)
         {
             InitializeComponent();
-            FType = aType;
             tbPort.Text = aType == ServerTypes.MySQL ? "3306" : aType == ServerTypes.MSSQLServer ? "1433" : aType == ServerTypes.Oracle ? "1521" : "3050";
         }
 

@@ -21,7 +21,7 @@ namespace MSSQLDrvDotNet
 
         public StorageNet Storage { get { return FStorage; } }
         protected abstract List<int> LoadIDs();
-        protected virtual object CreateItemObj(int AID) { return null; }
+        protected abstract object CreateItemObj(int AID);
         List<int> IDs { get { return FIDs ?? (FIDs = LoadIDs()); } }
 
         public int Count { get { return IDs.Count; } }
@@ -369,8 +369,7 @@ namespace MSSQLDrvDotNet
     public class Measures : DrvList
     {
         protected int FParamID;
-        protected Parameter FParam;
-        public Measures(StorageNet AStorage, int AParamID, Parameter aParam) : base(AStorage) { FParamID = AParamID; FParam = aParam; }
+        public Measures(StorageNet AStorage, int AParamID, Parameter aParam) : base(AStorage) { FParamID = AParamID; }
         protected override object CreateItemObj(int AID) { return new Measure(FStorage, FParamID, AID, this); }
         protected override List<int> LoadIDs()
         {
@@ -541,13 +540,13 @@ namespace MSSQLDrvDotNet
     public class DatabaseValues
     {
         protected StorageNet FStorage;
-        protected int FDeviceID, FAdapterID, FRecordID, FDBType;
+        protected int FRecordID;
         protected List<int> FParams;
         Dictionary<int, TDatabaseValueExt> FValues;
 
         public DatabaseValues(StorageNet AStorage, int ADeviceID, int AAdapterID, int ARecordID, int ADBType, List<int> AParams)
         {
-            FStorage = AStorage; FDeviceID = ADeviceID; FAdapterID = AAdapterID; FRecordID = ARecordID; FDBType = ADBType; FParams = AParams;
+            FStorage = AStorage; FRecordID = ARecordID; FParams = AParams;
             Refresh();
         }
         public StorageNet DataStorage { get { return FStorage; } }
@@ -657,8 +656,7 @@ namespace MSSQLDrvDotNet
     /// <summary>Действие задания: AID — id задания, AActionID — id действия; ActionID — вид действия (action_type).</summary>
     public class JobAction : DrvItem
     {
-        protected int FJobID;
-        public JobAction(StorageNet AStorage, int AID, int AActionID) : base(AStorage, AActionID) { FJobID = AID; Refresh(); }
+        public JobAction(StorageNet AStorage, int AID, int AActionID) : base(AStorage, AActionID) { Refresh(); }
         public int DeviceID { get; set; }
         public int ActionID { get; set; }
         public bool IsEnabled { get; set; }
@@ -794,10 +792,8 @@ namespace MSSQLDrvDotNet
 
     public class LogMessage
     {
-        protected StorageNet FStorage;
         public LogMessage(StorageNet AStorage, int AID)
         {
-            FStorage = AStorage;
             ID = AID;
             object[] r = AStorage.Row("select l.ID_DEVICE, l.DATE_TIME, d.DEVICE_NAME, l.STATUS, l.MESSAGE, s.user_name, s.is_deleted from log l " +
                 "left join devices d on d.DEVICE_ID = l.ID_DEVICE left join sessions s on s.id_session = l.ID_SESSION where l.ID_LOG = @p0", AID);
