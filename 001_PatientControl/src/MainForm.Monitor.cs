@@ -68,11 +68,14 @@ namespace PatientControl
         {
             int after = last;
             var result = new List<DeviceAction>();
-            foreach (var rec in db.qit_records.Where(r => r.ID_RECORD > after).OrderBy(r => r.ID_RECORD).ToList())
+            var recs = db.qit_records.Where(r => r.ID_RECORD > after).OrderBy(r => r.ID_RECORD).ToList();
+            // Термометры читаются один раз на опрос, а не на каждую запись.
+            var terms = recs.Count == 0 ? null : db.qit_acc_RealDevice.Termometers().ToList();
+            foreach (var rec in recs)
             {
                 last = rec.ID_RECORD;
                 var dev = rec.adapters?.devices;
-                var real = dev == null ? null : db.qit_acc_RealDevice.Termometers().FirstOrDefault(r => r.OriginalDev == dev);
+                var real = dev == null ? null : terms.FirstOrDefault(r => r.OriginalDev == dev);
                 if (real == null)
                     continue;
                 // Параметры термометра (max_temp) могли смениться через сервер API.
