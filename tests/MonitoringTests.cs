@@ -16,7 +16,7 @@ namespace Tests
 {
     /// <summary>
     /// 001 live monitoring (issue 12) on database t001_12t: a patient with thermometer Т-1 in use, Т-2 free (charging),
-    /// Т-3 free (rules). Readings are written by another session while the monitor of the shown MainForm runs.
+    /// Т-3 worn by a second patient (rules, tile menu). Readings are written by another session while the monitor of the shown MainForm runs.
     /// </summary>
     public class MonitoringTests
     {
@@ -50,6 +50,7 @@ namespace Tests
             patient = new customers(db) { IsPerson = true, Surname = "Петров", Name = "Пётр", Patronymic = "Петрович" };
             new acc_patient(db) { customer = patient, begin_date = time.AddDays(-1) };
             new acc_patient(db) { customer = patient, real_device = real[0], begin_date = time.AddDays(-1) };
+            new acc_patient(db) { customer = new customers(db) { IsPerson = true, Surname = "Сидорова" }, real_device = real[2], begin_date = time.AddDays(-1) };
             db.CommitChanges();
             Reading(0, 35.5, 1, 2.75, DateTime.Now.AddHours(-10));
             return db;
@@ -77,10 +78,14 @@ namespace Tests
             return f;
         }
 
-        static ActionBatton Tile(MainForm f) => Assert.IsType<ActionBatton>(Assert.Single(f.DevicesPanel.Controls.Cast<Control>()));
+        static ActionBatton Tile(MainForm f, bool other = false) => f.DevicesPanel.Controls.Cast<ActionBatton>().Single(t => (t.Patient.Device.customer == patient) != other);
 
         static void Call(MainForm f, string handler, EventArgs e = null) =>
             typeof(MainForm).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, e ?? EventArgs.Empty });
+
+        /// <summary>The context-menu message a right-click sends to the tile.</summary>
+        static void RightClick(ActionBatton tile) =>
+            typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tile, new object[] { Message.Create(tile.Handle, 0x7B, tile.Handle, (IntPtr)(-1)) });
 
         static double[] Temps(MainForm f, string chart) => Shared.Field<Chart>(f, chart).Series["SeriesTemp"].Points.Select(p => p.YValues[0]).ToArray();
 
@@ -104,7 +109,7 @@ namespace Tests
         }
 
         [Fact]
-        public void MaxTemperature_AlarmsUntilMuted()
+        public void MaxTemperature_AlarmsUntilMuted_MenuActsOnItsTile()
         {
             var f = Started();
             var tile = Tile(f);
@@ -112,13 +117,20 @@ namespace Tests
             Shared.Until(() => tile.Action == Action.max_temp);
             Assert.Contains($"{38.6:F1}°", tile.Text);
             Assert.Contains(tile, MainForm.MaxTermButtons);
-            tile.PerformClick();
+            Tile(f, true).PerformClick();
+            var menu = Shared.Field<ContextMenuStrip>(f, "contextMenuButton");
             var mute = Shared.Field<ToolStripMenuItem>(f, "mSilentTemp");
-            Call(f, "contextMenuButton_Opening", new CancelEventArgs());
+            RightClick(tile); // a tile that is not the selected one
             Assert.True(mute.Enabled);
-            Call(f, "mSilentTemp_Click");
-            Call(f, "contextMenuButton_Opening", new CancelEventArgs());
+            Call(f, "Btn_MouseLeave"); // the open menu takes the mouse off the tile
+            var end = DateTime.Now.AddSeconds(1);
+            Shared.Until(() => DateTime.Now > end);
+            mute.PerformClick();
+            menu.Close();
+            Assert.False(Tile(f, true).Patient.Device.real_device.OriginalDev.isSilent(false));
+            RightClick(tile);
             Assert.False(mute.Enabled);
+            menu.Close();
             Assert.Contains(tile, MainForm.MaxTermButtons);
             Assert.DoesNotContain(tile, MainForm.MaxTermButtons.Where(b => !b.Patient.Device.real_device.OriginalDev.isSilent(false)));
             tile.Patient.Device.real_device.OriginalDev.isSilent(true);

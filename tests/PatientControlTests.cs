@@ -30,7 +30,7 @@ namespace Tests
         {
             if (db != null)
                 return db;
-            db = Shared.PatientDb("t001", "UPDATE users SET USER_PASSWORD = CONCAT(LOWER(USER_LOGIN), '1');");
+            db = Shared.PatientDb("t001", "UPDATE users SET USER_PASSWORD = CONCAT(LOWER(USER_LOGIN), '1'); INSERT INTO users (ID_USER, USER_LOGIN, USER_ROLE) VALUES (4, 'NoPassword', 1);");
             var ward = new acc_PostAdress(db) { Name = "Палата 1" };
             bed = new acc_PostAdress(db) { Name = "Койка 1", Parent_Id = ward };
             patient = new customers(db) { IsPerson = true, Surname = "Иванов", Name = "Иван", Patronymic = "Иванович" };

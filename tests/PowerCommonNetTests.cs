@@ -262,7 +262,11 @@ namespace Tests
             object ids, ok;
             Assert.Equal(TReplSupportResult.rsr_OK, dst.CreateDevice("Копия", 3, "Термометр", "{CLSID}", "описание", "данные", out dev));
             dst.CreateAdapter(dev, "Группа", "", 0, 1, 0, "", out adapter);
-            Assert.Equal(TReplSupportResult.rsr_OK, ((IReplicationDestSupport3)stg).CreateParameterWithID(9001, dev, adapter, "T", 0, 0, 1, 0, 1, 0, 0));
+            var withID = (IReplicationDestSupport3)stg;
+            Assert.Equal(TReplSupportResult.rsr_OK, withID.CreateParameterWithID(9001, dev, adapter, "T", 0, 0, 1, 0, 1, 0, 0));
+            Assert.Equal(TReplSupportResult.rsr_Failed, withID.CreateDeviceWithID(dev, "Другое", 0, "", "", "", ""));
+            Assert.Equal(TReplSupportResult.rsr_Failed, withID.CreateAdapterWithID(dev, "Другая", "", 0, 1, 0, "", adapter));
+            Assert.Equal(TReplSupportResult.rsr_Failed, withID.CreateParameterWithID(9001, dev, adapter, "Другой", 0, 0, 1, 0, 1, 0, 0));
             var recs = new Records { Param = 9001 };
             dst.CreateRecords(dev, adapter, 0, recs, out ids);
             recs.Rec = ((int[])ids)[0];

@@ -75,7 +75,7 @@ namespace Tests
             Assert.Equal("Иванов Иван Иванович", row["colPatient"].Value);
             Assert.Equal(t1.OriginalDev.LastDateData(), row["colLastData"].Value);
             Assert.Equal(50f, row["colCharge"].Value);
-            Assert.Equal(3, f.dgvDevices.Rows.Count);
+            Assert.Equal(db.qit_acc_RealDevice.Count(), f.dgvDevices.Rows.Count);
             f.Close();
         }
 
@@ -126,20 +126,32 @@ namespace Tests
         }
 
         [Fact]
-        public void LoadTerms_ArraySentNonArrayRefused()
+        public void LoadTerms_RegisteredOnce_NonArrayRefused()
         {
             Db();
             var f = new MainForm();
             var dialog = Shared.Field<object>(f, "openFileDialog");
-            foreach (var (json, reply) in new[] { ("[{\"code\":\"900\"}]", "Ok"), ("{\"code\":\"900\"}", "Неподходящая структура данных") })
+            var terms = "[{\"code\":\"901\",\"name\":\"Т-901\",\"invent_num\":\"0901\",\"min_battery\":2.5,\"max_temp\":38.0,\"period_def\":3600}," +
+                "{\"code\":\"902\",\"name\":\"Т-902\",\"invent_num\":\"0902\",\"min_battery\":2.5,\"max_temp\":38.0,\"period_def\":3600}]";
+            var replies = new[] { terms, terms, "{\"code\":\"900\"}" }.Select((json, i) =>
             {
-                var file = Path.Combine(Path.GetTempPath(), $"t001_11_terms{json.Length}.json"); // mLoadTerms_Click leaves the file open
+                var file = Path.Combine(Path.GetTempPath(), $"t001_11_terms{i}.json"); // mLoadTerms_Click leaves the file open
                 File.WriteAllText(file, json);
                 Shared.Answer(d => d.GetType().Name == "DialogForm" && d.Visible, d => { Shared.Field<ComboBox>(dialog, "fileNameComboBox").Text = file; Shared.Field<Button>(dialog, "openSaveButton").PerformClick(); });
                 var shown = Shared.Message();
                 typeof(MainForm).GetMethod("mLoadTerms_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
-                Assert.Equal(reply, shown());
-            }
+                return shown();
+            }).ToList();
+            Assert.Equal("Ok", replies[0]);
+            Assert.Contains("901", replies[1]);
+            Assert.Contains("902", replies[1]);
+            Assert.Equal(replies[1], File.ReadAllText("ошибки при заведении термометров.txt"));
+            File.Delete("ошибки при заведении термометров.txt");
+            Assert.Equal("Неподходящая структура данных", replies[2]);
+            var loaded = db.qit_acc_RealDevice.Termometers().Where(r => r.code == "901" || r.code == "902").ToList();
+            Assert.Equal(new[] { "Т-901", "Т-902" }, loaded.Select(r => r.Name).OrderBy(n => n));
+            Assert.All(loaded, r => Assert.Equal(new short[] { 1, 2, 3 }, r.OriginalDev.adapters.Single().adapter_parameters.Select(p => p.LOGICAL_ID).OrderBy(i => i)));
+            Assert.All(loaded, r => Assert.True(r.OriginalDev.CompareProps(3600, 38f)));
             f.Dispose();
         }
 

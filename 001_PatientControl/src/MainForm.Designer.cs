@@ -590,6 +590,7 @@ namespace PatientControl
             this.mSilentTemp,
             this.mOffsetRemove});
             this.contextMenuButton.Name = "contextMenuButton";
+            this.contextMenuButton.Opening += new System.ComponentModel.CancelEventHandler(this.contextMenuButton_ShowTile);
             this.contextMenuButton.Opening += new System.ComponentModel.CancelEventHandler(this.contextMenuButton_Opening);
             // 
             // mSilentTemp

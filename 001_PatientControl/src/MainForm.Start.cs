@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Xpo;
@@ -111,10 +112,20 @@ namespace PatientControl
 
         void leaveTimer_Tick(object sender, EventArgs e)
         {
-            // После ухода мыши панель возвращается к выбранной плитке.
+            // После ухода мыши панель возвращается к выбранной плитке, но не пока открыто меню плитки.
+            if (contextMenuButton.Visible)
+                return;
             leaveTimer.Stop();
             if (selectedBtnAction != null)
                 ShowOnPanel(selectedBtnAction);
+        }
+
+        void contextMenuButton_ShowTile(object sender, CancelEventArgs e)
+        {
+            // Меню плитки действует на пациента на панели: панель показывает плитку, по которой щёлкнули.
+            hoverTimer.Stop();
+            if (contextMenuButton.SourceControl is ActionBatton btn)
+                ShowOnPanel(btn);
         }
 
         void ShowOnPanel(ActionBatton btn)

@@ -1,7 +1,8 @@
 // Stand-in for the thermometer API server that 001's APICalling posts to (address: the program's setting APISetting):
 // POST api/rt/<code> with {"timer":..,"max_temp":..} stores them as period_def and max_temp in DEVICE_DATA.properties of
 // that thermometer's devices row (as the real server does once the device confirms) and answers empty;
-// POST api/rt/load with a JSON array of thermometers answers empty. Nothing else.
+// POST api/rt/load with a JSON array of thermometers registers each one (devices row, adapter with the Temperature, Voltage and
+// Status parameters, acc_RealDevice of the thermometer type) and answers a line for each one it could not register. Nothing else.
 using System;
 using System.IO;
 using System.Net;
@@ -17,6 +18,8 @@ namespace ApiServer
     {
         readonly HttpListener listener = new HttpListener();
         readonly string connectionString;
+        // The device type whose GUID 001 looks for (Extantion.Termometers).
+        const string TermometerType = "{0341FD43-5FB0-44AF-905A-BD736CF17F50}";
 
         public ApiServer(string prefix, string connectionString)
         {
@@ -52,7 +55,7 @@ namespace ApiServer
             using (var reader = new StreamReader(request.InputStream, Encoding.UTF8))
                 text = reader.ReadToEnd();
             if (path[2] == "load")
-                return JToken.Parse(text) is JArray ? "" : throw new InvalidOperationException("a JSON array is expected");
+                return JToken.Parse(text) is JArray terms ? Load(terms) : throw new InvalidOperationException("a JSON array is expected");
             var param = JObject.Parse(text);
             using (var c = new MySqlConnection(connectionString))
             {
@@ -78,6 +81,44 @@ namespace ApiServer
                 update.ExecuteNonQuery();
             }
             return "";
+        }
+
+        /// <summary>Registers the thermometers {code, name, invent_num, min_battery, max_temp, period_def}; an empty answer means all were.</summary>
+        string Load(JArray terms)
+        {
+            var errors = new StringBuilder();
+            using (var c = new MySqlConnection(connectionString))
+            {
+                c.Open();
+                foreach (var term in terms)
+                {
+                    string code = (string)term["code"], name = (string)term["name"];
+                    if (string.IsNullOrEmpty(code) || Scalar(c, "SELECT id FROM acc_RealDevice WHERE code = @p0", code) != null)
+                    {
+                        errors.AppendLine(string.IsNullOrEmpty(code) ? "Термометр без кода не заведён" : "Термометр " + code + " уже заведён");
+                        continue;
+                    }
+                    var type = Scalar(c, "SELECT ID FROM devices_type WHERE type_guid = @p0", TermometerType)
+                        ?? Scalar(c, "INSERT INTO devices_type (TYPE_NAME, type_guid) VALUES ('Термометр', @p0); SELECT LAST_INSERT_ID()", TermometerType);
+                    var device = Scalar(c, "SELECT COALESCE(MAX(DEVICE_ID), 0) + 1 FROM devices");
+                    var data = new JObject { ["properties"] = new JObject { ["min_battery"] = term["min_battery"], ["max_temp"] = term["max_temp"], ["period_def"] = term["period_def"] } };
+                    Scalar(c, "INSERT INTO devices (DEVICE_ID, DEVICE_NAME, DEVICE_DATA) VALUES (@p0, @p1, @p2)", device, name, Encoding.UTF8.GetBytes(data.ToString(Formatting.None)));
+                    var adapter = Scalar(c, "INSERT INTO adapters (ID_DEVICE, ADAPTER_NAME) VALUES (@p0, @p1); SELECT LAST_INSERT_ID()", device, name);
+                    var parameters = new[] { "Temperature", "Voltage", "Status" }; // LOGICAL_ID 1, 2, 3 as 001's EParameter
+                    for (int i = 0; i < parameters.Length; i++)
+                        Scalar(c, "INSERT INTO adapter_parameters (ID_ADAPTER, LOGICAL_ID, PARAMETER_NAME) VALUES (@p0, @p1, @p2)", adapter, i + 1, parameters[i]);
+                    Scalar(c, "INSERT INTO acc_RealDevice (Name, code, INVENT_NUM, device_type_id, device_id) VALUES (@p0, @p1, @p2, @p3, @p4)", name, code, (string)term["invent_num"], type, device);
+                }
+            }
+            return errors.ToString();
+        }
+
+        static object Scalar(MySqlConnection c, string sql, params object[] values)
+        {
+            var command = new MySqlCommand(sql, c);
+            for (int i = 0; i < values.Length; i++)
+                command.Parameters.AddWithValue("@p" + i, values[i]);
+            return command.ExecuteScalar();
         }
 
         static void Main(string[] args)

@@ -679,6 +679,13 @@ namespace DevExpress.Xpo
                 var e = q.AsEnumerableQuery();
                 return Expression.Constant(e, typeof(IQueryable<>).MakeGenericType(e.ElementType));
             }
+            // As XPO's criteria: a member call on a null gives the default (false in a condition), not an exception.
+            protected override Expression VisitMethodCall(MethodCallExpression node)
+            {
+                var call = (MethodCallExpression)base.VisitMethodCall(node);
+                if (call.Object == null || call.Object.Type.IsValueType) return call;
+                return Expression.Condition(Expression.Equal(call.Object, Expression.Constant(null, call.Object.Type)), Expression.Default(call.Type), call);
+            }
         }
         static Expression Rewrite(Expression e) { return new Rewriter().Visit(e); }
         static IQueryProvider Linq { get { return (IQueryProvider)new EnumerableQuery<T>(Enumerable.Empty<T>()); } }

@@ -409,7 +409,7 @@ namespace MSSQLDrvDotNet
         public TReplSupportResult CreateDeviceWithID(int DeviceID, string Name, int Type_ID, string Type_Name, string CLSID, string Description, string Data)
         {
             FDevices = null;
-            return OK(Exec("insert into devices (DEVICE_ID, DEVICE_NAME, DEVICE_TYPE, DEVICE_TYPE_NAME, DEVICE_CLSID, DEVICE_DESCRIPTION, DEVICE_DATA) values (@p0, @p1, @p2, @p3, @p4, @p5, @p6)",
+            return OK(Exec("insert ignore into devices (DEVICE_ID, DEVICE_NAME, DEVICE_TYPE, DEVICE_TYPE_NAME, DEVICE_CLSID, DEVICE_DESCRIPTION, DEVICE_DATA) values (@p0, @p1, @p2, @p3, @p4, @p5, @p6)",
                 DeviceID, Name, Type_ID, Type_Name, CLSID, Description, Data == null ? null : System.Text.Encoding.UTF8.GetBytes(Data)) == 1);
         }
 
@@ -422,7 +422,7 @@ namespace MSSQLDrvDotNet
         /// <summary>TypeID 0 или меньше — без типа (ADAPTER_TYPE_ID ссылается на type_adapters).</summary>
         public TReplSupportResult CreateAdapterWithID(int DeviceID, string Name, string Description, int Order, int LogicalID, int TypeID, string TypeName, int AdapterID)
         {
-            return OK(Exec("insert into adapters (ID_ADAPTER, ID_DEVICE, ADAPTER_NAME, ADAPTER_DESCRIPTION, ADAPTER_ORDER, ADAPTER_LOGICAL_ID, ADAPTER_TYPE_ID, ADAPTER_TYPE_NAME) values (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7)",
+            return OK(Exec("insert ignore into adapters (ID_ADAPTER, ID_DEVICE, ADAPTER_NAME, ADAPTER_DESCRIPTION, ADAPTER_ORDER, ADAPTER_LOGICAL_ID, ADAPTER_TYPE_ID, ADAPTER_TYPE_NAME) values (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7)",
                 AdapterID, DeviceID, Name, Description, Order, LogicalID, TypeID > 0 ? (object)TypeID : null, TypeName) == 1);
         }
 
@@ -441,19 +441,20 @@ namespace MSSQLDrvDotNet
         /// <summary>MeasureID 0 или меньше — без единицы измерения.</summary>
         public TReplSupportResult CreateParameterWithID(int ParameterID, int AdapterID, string Name, int ValueType, int ParamType, int LogicalID, int ParamOrder, double Koeff, int ParamStatus, int MeasureID)
         {
-            return OK(Exec("insert into adapter_parameters (ID_PARAMETER, ID_ADAPTER, PARAMETER_NAME, VALUE_TYPE, PARAM_TYPE, LOGICAL_ID, PARAMETER_ORDER, MUL_KOEFF, STATUS_PARAM, ID_MEASURE, OVERLOAD_VALUE) " +
+            return OK(Exec("insert ignore into adapter_parameters (ID_PARAMETER, ID_ADAPTER, PARAMETER_NAME, VALUE_TYPE, PARAM_TYPE, LOGICAL_ID, PARAMETER_ORDER, MUL_KOEFF, STATUS_PARAM, ID_MEASURE, OVERLOAD_VALUE) " +
                 "values (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, 0)", ParameterID, AdapterID, Name, ValueType, ParamType, LogicalID, ParamOrder, Koeff, ParamStatus, MeasureID > 0 ? (object)MeasureID : null) == 1);
         }
 
         public TReplSupportResult CreateParametersWithID(int AdapterID, List<TDB_ParamRecExt> AParams, out int[] AIDs)
         {
+            TReplSupportResult result = TReplSupportResult.rsr_OK;
             foreach (TDB_ParamRecExt p in AParams)
-            {
-                CreateParameterWithID(p.ID, AdapterID, p.Name, p.ValueType, p.ParamType, p.Identifier, p.Order, p.MulKoeff, p.Status, p.MeasureID);
-                Exec("update adapter_parameters set OVERLOAD_VALUE = @p1 where ID_PARAMETER = @p0", p.ID, p.OverloadValue);
-            }
+                if (CreateParameterWithID(p.ID, AdapterID, p.Name, p.ValueType, p.ParamType, p.Identifier, p.Order, p.MulKoeff, p.Status, p.MeasureID) == TReplSupportResult.rsr_OK)
+                    Exec("update adapter_parameters set OVERLOAD_VALUE = @p1 where ID_PARAMETER = @p0", p.ID, p.OverloadValue);
+                else
+                    result = TReplSupportResult.rsr_Failed;
             AIDs = AParams.Select(p => p.ID).ToArray();
-            return TReplSupportResult.rsr_OK;
+            return result;
         }
 
         /// <summary>
@@ -503,13 +504,13 @@ namespace MSSQLDrvDotNet
         public TReplSupportResult CreateJobWithID(int AJobID, string AJobName, bool AIsEnabled, int AStartMode, DateTime AStartTime, DateTime AOffsetTime, DateTime AMaxExecTime, string AJobOptions)
         {
             FJobs = null;
-            return OK(Exec("insert into jobs (ID_JOB, JOB_NAME, IS_ENABLED, START_MODE, START_TIME, OFFSET_TIME, MAX_EXEC_TIME, JOB_OPTION) values (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7)",
+            return OK(Exec("insert ignore into jobs (ID_JOB, JOB_NAME, IS_ENABLED, START_MODE, START_TIME, OFFSET_TIME, MAX_EXEC_TIME, JOB_OPTION) values (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7)",
                 AJobID, AJobName, AIsEnabled ? "1" : "0", AStartMode, AStartTime, AOffsetTime, AMaxExecTime, AJobOptions == null ? null : System.Text.Encoding.UTF8.GetBytes(AJobOptions)) == 1);
         }
 
         public TReplSupportResult CreateActionWithID(int aID_Action, int aID_Job, int aID_Device, string aActionName, int aActionType, bool aIsEnabled, string aActionData, int aActionOrder)
         {
-            return OK(Exec("insert into job_actions (id_action, id_job, id_device, action_name, action_type, is_enabled, action_data, action_order) values (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7)",
+            return OK(Exec("insert ignore into job_actions (id_action, id_job, id_device, action_name, action_type, is_enabled, action_data, action_order) values (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7)",
                 aID_Action, aID_Job, aID_Device, aActionName, aActionType, aIsEnabled, aActionData, aActionOrder) == 1);
         }
 
