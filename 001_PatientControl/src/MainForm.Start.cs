@@ -123,7 +123,6 @@ namespace PatientControl
         void contextMenuButton_ShowTile(object sender, CancelEventArgs e)
         {
             // Меню плитки действует на пациента на панели: панель показывает плитку, по которой щёлкнули.
-            hoverTimer.Stop();
             if (contextMenuButton.SourceControl is ActionBatton btn)
                 ShowOnPanel(btn);
         }

@@ -75,10 +75,7 @@ namespace ApiServer
                     data["properties"] = prop = new JObject();
                 prop["period_def"] = param["timer"];
                 prop["max_temp"] = param["max_temp"];
-                var update = new MySqlCommand("UPDATE devices SET DEVICE_DATA = @data WHERE DEVICE_ID = @id", c);
-                update.Parameters.AddWithValue("@data", Encoding.UTF8.GetBytes(data.ToString(Formatting.None)));
-                update.Parameters.AddWithValue("@id", id);
-                update.ExecuteNonQuery();
+                Scalar(c, "UPDATE devices SET DEVICE_DATA = @p0 WHERE DEVICE_ID = @p1", Encoding.UTF8.GetBytes(data.ToString(Formatting.None)), id);
             }
             return "";
         }
@@ -87,6 +84,7 @@ namespace ApiServer
         string Load(JArray terms)
         {
             var errors = new StringBuilder();
+            object type = null;
             using (var c = new MySqlConnection(connectionString))
             {
                 c.Open();
@@ -98,7 +96,7 @@ namespace ApiServer
                         errors.AppendLine(string.IsNullOrEmpty(code) ? "Термометр без кода не заведён" : "Термометр " + code + " уже заведён");
                         continue;
                     }
-                    var type = Scalar(c, "SELECT ID FROM devices_type WHERE type_guid = @p0", TermometerType)
+                    type = type ?? Scalar(c, "SELECT ID FROM devices_type WHERE type_guid = @p0", TermometerType)
                         ?? Scalar(c, "INSERT INTO devices_type (TYPE_NAME, type_guid) VALUES ('Термометр', @p0); SELECT LAST_INSERT_ID()", TermometerType);
                     var device = Scalar(c, "SELECT COALESCE(MAX(DEVICE_ID), 0) + 1 FROM devices");
                     var data = new JObject { ["properties"] = new JObject { ["min_battery"] = term["min_battery"], ["max_temp"] = term["max_temp"], ["period_def"] = term["period_def"] } };
