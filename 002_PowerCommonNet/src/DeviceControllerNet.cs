@@ -410,16 +410,22 @@ namespace PowerCommonNet {
 	}
 	/// <summary>
 	/// Enumerates replication record headers by position. The indexed getters do not check bounds,
-	/// so a bad index throws from the list.
+	/// so a bad index throws from the list. The buffer that AllData or AllDataPtr hands out stays
+	/// pinned until the next of those calls or until this object is collected.
 	/// </summary>
 	class TReplRecordsEnumerator : IReplRecordsEnumerator, IReplRecordsEnum2, IReplRecordsEnum3 {
 		private List<ReplRecord2> FList;
+		private GCHandle FBuffer;
 		public List<ReplRecord2> List {
 			get { return FList; }
 		}
 
 		public TReplRecordsEnumerator(List<ReplRecord2> AList) {
 			FList = AList;
+		}
+
+		~TReplRecordsEnumerator() {
+			if (FBuffer.IsAllocated) FBuffer.Free();
 		}
 
 		public int Count {
@@ -444,7 +450,7 @@ namespace PowerCommonNet {
 		/// Packs every header as int ID, double OLE Automation date and int Status, which is 16
 		/// bytes per record. Three records make a 48-byte buffer.
 		/// </summary>
-		public unsafe int AllData {
+		public int AllData {
 			get {
 				MemoryStream xSS = new MemoryStream();
 				BinaryWriter BS = new BinaryWriter(xSS);
@@ -455,11 +461,9 @@ namespace PowerCommonNet {
 					BS.Write(rh.RecTime.ToOADate());
 					BS.Write(rh.Status);
 				}
-				IntPtr res;
-				fixed (byte *ptr = xSS.ToArray()) {
-					res = new IntPtr(ptr);
-				}
-				return res.ToInt32();
+				if (FBuffer.IsAllocated) FBuffer.Free();
+				FBuffer = GCHandle.Alloc(xSS.ToArray(), GCHandleType.Pinned);
+				return FBuffer.AddrOfPinnedObject().ToInt32();
 			}
 		}
 
@@ -477,7 +481,7 @@ namespace PowerCommonNet {
 		/// Like AllData, but each record also carries RecIndex after Status. An empty list returns
 		/// 0 instead of a buffer address.
 		/// </summary>
-		public unsafe int AllDataPtr {
+		public int AllDataPtr {
 			get {
 				if (List.Count > 0) {
 					MemoryStream xSS = new MemoryStream();
@@ -488,11 +492,9 @@ namespace PowerCommonNet {
 						xBS.Write(xRR.Status);
 						xBS.Write(xRR.RecIndex);
 					}
-					IntPtr xRes;
-					fixed (byte *xPtr = xSS.ToArray()) {
-						xRes = new IntPtr(xPtr);
-					}
-					return xRes.ToInt32();
+					if (FBuffer.IsAllocated) FBuffer.Free();
+					FBuffer = GCHandle.Alloc(xSS.ToArray(), GCHandleType.Pinned);
+					return FBuffer.AddrOfPinnedObject().ToInt32();
 				}
 				else
 					return 0;
@@ -500,20 +502,26 @@ namespace PowerCommonNet {
 		}
 	}
 	/// <summary>
-	/// Enumerates replication value rows, one row per record and parameter pair.
+	/// Enumerates replication value rows, one row per record and parameter pair. The buffer that
+	/// AllData hands out stays pinned until its next call or until this object is collected.
 	/// </summary>
 	class TReplRecordsDataEnumerator : IReplRecordsDataEnum, IReplRecordsDataEnum2 {
 		private List<ReplRecordData> FList;
+		private GCHandle FBuffer;
 
 		public TReplRecordsDataEnumerator(List<ReplRecordData> AList) {
 			FList = AList;
+		}
+
+		~TReplRecordsDataEnumerator() {
+			if (FBuffer.IsAllocated) FBuffer.Free();
 		}
 
 		/// <summary>
 		/// Packs each row as int RecID, int ParamID, double Value and double MValue, which is 24
 		/// bytes per row. Two rows make 48 bytes. An empty list returns 0.
 		/// </summary>
-		public unsafe int AllData {
+		public int AllData {
 			get {
 				if (FList.Count > 0) {
 					System.IO.MemoryStream xSS = new System.IO.MemoryStream();
@@ -526,11 +534,9 @@ namespace PowerCommonNet {
 						BS.Write(Rd.Value);
 						BS.Write(Rd.MValue);
 					}
-					IntPtr Res;
-					fixed (byte *Ptr = xSS.ToArray()) {
-						Res = new System.IntPtr(Ptr);
-					}
-					return Res.ToInt32();
+					if (FBuffer.IsAllocated) FBuffer.Free();
+					FBuffer = GCHandle.Alloc(xSS.ToArray(), GCHandleType.Pinned);
+					return FBuffer.AddrOfPinnedObject().ToInt32();
 				} else return 0;
 			}
 		}
