@@ -297,6 +297,7 @@ namespace Tests
             dst.CreateParamData(0, 0, false, recs, out ok);
             Assert.Equal(36, grp.GetDatabase(0).GetFirstRecord().ParamValues.ByID(t).Value);
             dst.CreateParamData(0, 0, true, recs, out ok);
+            Assert.Equal(new[] { 1 }, (int[])ok);
             ((IPowerObject)grp).Refresh();
             Assert.Equal(42, grp.GetDatabase(0).GetFirstRecord().ParamValues.ByID(t).Value);
             ((IPowerDataObject)dev).Drop();

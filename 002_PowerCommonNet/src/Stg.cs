@@ -67,13 +67,15 @@ namespace PowerCommonNet
         /// <summary>
         /// Removes only the named values; the CLSID default values written at registration are left
         /// alone. Passing false means values that are already gone do not throw. OpenSubKey returns
-        /// null if the key itself is missing.
+        /// null if the key itself is missing, and then there is nothing to remove.
         /// </summary>
         [ComUnregisterFunction]
         public static void UnregisterFunction(Type t)
         {
             using (RegistryKey rk = Registry.LocalMachine.OpenSubKey("SOFTWARE\\BridaVex\\Энергоресурсы\\Power storage objects", true))
             {
+                if (rk == null)
+                    return;
                 rk.DeleteValue(MSSQLProgID, false);
                 rk.DeleteValue(MySQLProgID, false);
                 rk.DeleteValue(OracleProgID, false);
@@ -364,10 +366,10 @@ namespace PowerCommonNet
                 rec.ParamID = DataEnum.get_Param_ID(i);
                 fEnum.Add(rec);
             }
-            // DeviceID and AdapterID are not passed on, and Success is returned as a List<int>,
-            // not an array as in the other Create methods.
+            // DeviceID and AdapterID are not passed on; Success is returned as an array, as in the
+            // other Create methods.
             TReplSupportResult result = base.CreateParamData(RewriteData, fEnum, out lSuccess);
-            Success = lSuccess;
+            Success = lSuccess.ToArray();
             return result;
         }
 
