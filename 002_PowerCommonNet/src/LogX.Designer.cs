@@ -132,7 +132,7 @@ namespace PowerCommonNet
                                 TimeSpan dt = Session.FinishTime - Session.StartTime;
                                 finT = Session.FinishTime.ToString() + " " +
                                    "(" ;
-                                if (dt.Hours > 0) finT += dt.Hours.ToString() + " ч. " ;
+                                if (dt.TotalHours >= 1) finT += ((int)dt.TotalHours).ToString() + " ч. " ;
                                 finT += dt.Minutes.ToString() + " мин." + dt.Seconds.ToString() + " сек.)";
                             }
                         }
