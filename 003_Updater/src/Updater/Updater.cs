@@ -125,9 +125,14 @@ namespace Updater
                 ServicePointManager.SecurityProtocol |= SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                 logBox.AppendText($"Запрашиваем обновление\r\n ");
                 Application.DoEvents();
-                HttpResponseMessage response = client.GetAsync(url).Result;
+                HttpResponseMessage response = null;
+                try
+                {
+                    response = client.GetAsync(url).Result;
+                }
+                catch (AggregateException) { }
                 string filename = url.Substring(url.LastIndexOf('/') + 1);
-                if (!response.IsSuccessStatusCode)
+                if (response == null || !response.IsSuccessStatusCode)
                 {
                     logBox.AppendText($"Ошибка при получении обновления\r\n ");
                     Application.DoEvents();
@@ -216,6 +221,7 @@ namespace Updater
                 {
                     Process p = Process.GetProcessById(pid);
                     info = p.StartInfo;
+                    info.FileName = p.MainModule.FileName;
                     info.WorkingDirectory = ProgPath.Text;
                     p.Kill();
                     while (!p.WaitForExit(1000)) { }
@@ -224,7 +230,7 @@ namespace Updater
                     Application.DoEvents();
                     Thread.Sleep(2000);
                 }
-                foreach (string dir in Directory.GetDirectories(preDownload))
+                foreach (string dir in Directory.GetDirectories(preDownload, "*", SearchOption.AllDirectories))
                 {
                     string dirname = dir.Substring(preDownload.Length + 1);
                     if (!Directory.Exists(Path.Combine(path, dirname)))
