@@ -185,23 +185,30 @@ namespace Updater
                     MessageBox.Show("Произошла ошибка при сохранении обновления.  Обновление не выполнено.");
                     return;
                 }
-                while (true)
+                try
                 {
-                    byte b;
-                    try
+                    while (true)
                     {
-                        int i = stream.ReadByte();
-                        if (i == -1)
+                        byte b;
+                        try
+                        {
+                            int i = stream.ReadByte();
+                            if (i == -1)
+                                break;
+                            b = (byte)i;
+                        }
+                        catch (Exception)
+                        {
                             break;
-                        b = (byte)i;
+                        }
+                        output.WriteByte(b);
                     }
-                    catch (Exception)
-                    {
-                        break;
-                    }
-                    output.WriteByte(b);
                 }
-                output.Close();
+                finally
+                {
+                    output.Close();
+                    stream.Dispose();
+                }
                 FastZip fz = new FastZip();
                 try
                 {
@@ -256,6 +263,8 @@ namespace Updater
                 foreach (string s in Directory.GetFiles(preDownload))
                 {
                     string file = s.Substring(preDownload.Length + 1);
+                    if (ignoreFiles.Contains(file))
+                        continue;
                     try
                     {
                         File.Copy(Path.Combine(preDownload, file), Path.Combine(path, file), true);
