@@ -125,9 +125,14 @@ namespace Updater
                 ServicePointManager.SecurityProtocol |= SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                 logBox.AppendText($"Запрашиваем обновление\r\n ");
                 Application.DoEvents();
-                HttpResponseMessage response = client.GetAsync(url).Result;
+                HttpResponseMessage response = null;
+                try
+                {
+                    response = client.GetAsync(url).Result;
+                }
+                catch (AggregateException) { }
                 string filename = url.Substring(url.LastIndexOf('/') + 1);
-                if (!response.IsSuccessStatusCode)
+                if (response == null || !response.IsSuccessStatusCode)
                 {
                     logBox.AppendText($"Ошибка при получении обновления\r\n ");
                     Application.DoEvents();
@@ -180,23 +185,30 @@ namespace Updater
                     MessageBox.Show("Произошла ошибка при сохранении обновления.  Обновление не выполнено.");
                     return;
                 }
-                while (true)
+                try
                 {
-                    byte b;
-                    try
+                    while (true)
                     {
-                        int i = stream.ReadByte();
-                        if (i == -1)
+                        byte b;
+                        try
+                        {
+                            int i = stream.ReadByte();
+                            if (i == -1)
+                                break;
+                            b = (byte)i;
+                        }
+                        catch (Exception)
+                        {
                             break;
-                        b = (byte)i;
+                        }
+                        output.WriteByte(b);
                     }
-                    catch (Exception)
-                    {
-                        break;
-                    }
-                    output.WriteByte(b);
                 }
-                output.Close();
+                finally
+                {
+                    output.Close();
+                    stream.Dispose();
+                }
                 FastZip fz = new FastZip();
                 try
                 {
@@ -216,6 +228,7 @@ namespace Updater
                 {
                     Process p = Process.GetProcessById(pid);
                     info = p.StartInfo;
+                    info.FileName = p.MainModule.FileName;
                     info.WorkingDirectory = ProgPath.Text;
                     p.Kill();
                     while (!p.WaitForExit(1000)) { }
@@ -224,7 +237,7 @@ namespace Updater
                     Application.DoEvents();
                     Thread.Sleep(2000);
                 }
-                foreach (string dir in Directory.GetDirectories(preDownload))
+                foreach (string dir in Directory.GetDirectories(preDownload, "*", SearchOption.AllDirectories))
                 {
                     string dirname = dir.Substring(preDownload.Length + 1);
                     if (!Directory.Exists(Path.Combine(path, dirname)))
@@ -250,6 +263,8 @@ namespace Updater
                 foreach (string s in Directory.GetFiles(preDownload))
                 {
                     string file = s.Substring(preDownload.Length + 1);
+                    if (ignoreFiles.Contains(file))
+                        continue;
                     try
                     {
                         File.Copy(Path.Combine(preDownload, file), Path.Combine(path, file), true);
