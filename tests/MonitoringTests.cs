@@ -157,6 +157,9 @@ namespace Tests
         [Fact]
         public void DoctorChart_ShowsReadingsAndMaximum()
         {
+            // a spare thermometer worn for a minute, with no readings in that time
+            new acc_patient(Db()) { customer = patient, real_device = Db().qit_acc_RealDevice.Single(r => r.OriginalDev == adapter[1].devices), begin_date = time.AddDays(-1).AddMinutes(1), end_date = time.AddDays(-1).AddMinutes(2) };
+            Db().CommitChanges();
             var f = Started();
             Reading(0, 36.7, 1);
             f.splitContainer1.Panel1Collapsed = false;

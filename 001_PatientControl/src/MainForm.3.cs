@@ -44,7 +44,7 @@ namespace PatientControl
                         list.AddRange (_db.qit_records.Where(r =>r.adapters == adap && r.RECORD_TIME > pat.begin_date && (pat.end_date == null || r.RECORD_TIME < pat.end_date) && r.RECORD_TIME >= start && r.RECORD_TIME <= end));
 
                     int en = list.Count - 1;
-                        if (en < 0)
+                        if (en < st)
                             continue;
                         chartPatient.Series["SeriesMax"].Points.AddXY(list[st].RECORD_TIME.ToOADate(), max_temp);
                         chartPatient.Series["SeriesMax"].Points.AddXY(list[en].RECORD_TIME.ToOADate(), max_temp);
