@@ -88,7 +88,14 @@ namespace Tests
             var call = DateTime.Now.AddSeconds(1);
             Reading(t2, call, 3);
             Shared.Until(() => f.Controls.Find("groupNewDevice", true)[0].Visible && DateTime.Now > call);
-            ((Button)f.Controls.Find("bSave", true)[0]).PerformClick();
+            var save = (Button)f.Controls.Find("bSave", true)[0];
+            MainForm.CurrentSettings.APISetting.Url = "http://127.0.0.1:1/";
+            var message = Shared.Message();
+            save.PerformClick();    // the send fails: said, and Save stays usable for a retry
+            Assert.StartsWith("Ошибка обращения к серверу API", message());
+            Assert.True(save.Enabled);
+            MainForm.CurrentSettings.APISetting.Url = Api;
+            save.PerformClick();
             Assert.True(t2.OriginalDev.CompareProps(3600, 38.5f));
             Assert.Null(petrov.PatientsDevice().end_date);
 
@@ -99,6 +106,14 @@ namespace Tests
             Assert.True(t3.OriginalDev.CompareProps(0));
             Assert.Equal("Назначение нового термометра \"200\" пациенту:Петров Пётр Петрович, старый \"300\"",
                 db.ExecuteScalar("SELECT MESSAGE FROM log ORDER BY ID_LOG DESC LIMIT 1"));
+
+            f = new FSetDevice(db, petrov);    // Save with no new thermometer only releases the old one
+            f.Show();
+            ((Button)f.Controls.Find("bSave", true)[0]).PerformClick();
+            Assert.Equal(DialogResult.OK, f.DialogResult);
+            Assert.Null(petrov.PatientsDevice());
+            Assert.True(t2.OriginalDev.CompareProps(0));
+            Assert.Equal("Отвязка термометра \"200\"", db.ExecuteScalar("SELECT MESSAGE FROM log ORDER BY ID_LOG DESC LIMIT 1"));
         }
 
         [Fact]

@@ -157,6 +157,7 @@ namespace PatientControl
             numTemp.Value = (decimal)38.5;
             panelDeviceProp.Visible = true;
             groupNewDevice.Visible = true;
+            bSave.Enabled = true;
             if (param[EParameter.Voltage] > 0)
             {
                 var vol = Math.Round((((float)param[EParameter.Voltage] - min_v) / (max_v - min_v)) * 100, 0);
@@ -235,11 +236,16 @@ namespace PatientControl
                 // The device is not bound yet. Binding waits for its Call button in timer_Tick.
                 set_device = newdev;
             }
+            else
+            {
+                MessageBox.Show(APICalling.Error, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                bSave.Enabled = true;
+            }
         }
 
         private void bSave_Click()
         {
-            if (_customer != null && lookCustomers.EditValue != null && DeviceDate.EditValue != null && groupNewDevice.Tag != null)
+            if (_customer != null && lookCustomers.EditValue != null && DeviceDate.EditValue != null)
             {
                 acc_RealDevice old_dev = null;
                 // The current assignment gets an end date, and the old thermometer loses its
