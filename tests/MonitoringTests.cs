@@ -96,6 +96,8 @@ namespace Tests
             var tile = Tile(f);
             Reading(0, 36.9, 3);
             Shared.Until(() => tile.Action == Action.btn_alarm);
+            f.Refresh();    // the tiles are made anew
+            tile = Tile(f);
             Assert.Contains(tile, MainForm.AlarmButtons);
             var color = tile.BackColor;
             Call(f, "button_timer_Tick");
@@ -104,7 +106,7 @@ namespace Tests
             Assert.True(Shared.Field<Button>(f, "bReaction").Visible);
             Call(f, "bReaction_Click");
             Shared.Until(() => tile.Action == Action.btn_reaction);
-            Assert.DoesNotContain(tile, MainForm.AlarmButtons);
+            Assert.DoesNotContain(MainForm.AlarmButtons, b => b.Patient.Data == patient);
             f.Close();
         }
 

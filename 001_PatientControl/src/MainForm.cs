@@ -37,10 +37,15 @@ namespace PatientControl
         }
         void FillLoscuts()
         {
-            // Panel and map are emptied first so a refill leaves no buttons for devices that have
-            // since ended.
+            // Panel, map and alarm lists are emptied first (old buttons disposed) so a refill leaves
+            // no buttons for devices that have since ended.
+            foreach (Control old in DevicesPanel.Controls.Cast<Control>().ToList())
+                old.Dispose();
             DevicesPanel.Controls.Clear();
             ActionElement.Clear();
+            lock (AlarmButtons)
+                AlarmButtons.Clear();
+            MaxTermButtons.Clear();
             var devices = from p in _db.QueryInTransaction<acc_patient>()
                           where p.real_device != null && p.end_date == null
                           select p;
