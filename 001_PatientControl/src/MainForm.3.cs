@@ -294,7 +294,7 @@ namespace PatientControl
             Patient pat = panelData.Tag as Patient;
             var dev = pat.Device.real_device.OriginalDev;
             JObject o = JObject.Parse(dev.DEVICE_DATA);
-            o.Add(new JProperty("silent", DateTime.Now));
+            o["silent"] = DateTime.Now;
             dev.DEVICE_DATA = o.ToString(Formatting.None);
             ((DevExpress.Xpo.Session)dev.Session).FlushChanges();
             
