@@ -150,7 +150,7 @@ namespace Tests
                 "{\"code\":\"902\",\"name\":\"Т-902\",\"invent_num\":\"0902\",\"min_battery\":2.5,\"max_temp\":38.0,\"period_def\":3600}]";
             var replies = new[] { terms, terms, "{\"code\":\"900\"}" }.Select((json, i) =>
             {
-                var file = Path.Combine(Path.GetTempPath(), $"t001_11_terms{i}.json"); // mLoadTerms_Click leaves the file open
+                var file = Path.Combine(Path.GetTempPath(), $"t001_11_terms{i}.json");
                 File.WriteAllText(file, json);
                 Shared.Answer(d => d.GetType().Name == "DialogForm" && d.Visible, d => { Shared.Field<ComboBox>(dialog, "fileNameComboBox").Text = file; Shared.Field<Button>(dialog, "openSaveButton").PerformClick(); });
                 var shown = Shared.Message();

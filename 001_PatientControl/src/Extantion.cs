@@ -287,13 +287,13 @@ namespace PatientControl
         /// <summary>
         /// Percentage runs linearly from min_battery (per device, from DEVICE_DATA) to max_battery
         /// (from settings), rounded and clamped to 0..100. For example, min 2.5, max 3.0 and
-        /// voltage 2.8 give 0.3 / 0.5 * 100 = 60. Returns null when DEVICE_DATA has no "properties"
-        /// object.
+        /// voltage 2.8 give 0.3 / 0.5 * 100 = 60. Returns null when DEVICE_DATA is empty or has no
+        /// "properties" object with min_battery.
         /// </summary>
         internal static float? GetChargeProcent(this PowerExt.devices dev, float voltage)
         {
-            var dev_data = JObject.Parse(dev.DEVICE_DATA);
-            if (dev_data["properties"] == null)
+            var dev_data = string.IsNullOrEmpty(dev.DEVICE_DATA) ? null : JObject.Parse(dev.DEVICE_DATA);
+            if (dev_data?["properties"]?["min_battery"] == null)
                 return null;
             float min_battery = dev_data["properties"]["min_battery"].Value<float>();
             float max_battery = MainForm.CurrentSettings.max_battery;

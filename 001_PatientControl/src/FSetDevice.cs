@@ -194,6 +194,7 @@ namespace PatientControl
                     if (set_device == dev)
                     {
                         bSave_Click();
+                        return;
                     }
                     else
                         groupNewDevice.Tag = dev;

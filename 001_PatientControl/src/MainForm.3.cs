@@ -115,7 +115,9 @@ namespace PatientControl
             openFileDialog.InitialDirectory = Application.StartupPath;
             if (openFileDialog.ShowDialog() != DialogResult.OK)
                 return;
-                var termList = JToken.ReadFrom(new JsonTextReader(File.OpenText(openFileDialog.FileName)));
+                JToken termList;
+                using (var reader = new JsonTextReader(File.OpenText(openFileDialog.FileName)))
+                    termList = JToken.ReadFrom(reader);
                 if (termList.Type != JTokenType.Array)
                 {
                     MessageBox.Show("Неподходящая структура данных");
