@@ -96,6 +96,8 @@ namespace Tests
             var tile = Tile(f);
             Reading(0, 36.9, 3);
             Shared.Until(() => tile.Action == Action.btn_alarm);
+            f.Refresh();    // the tiles are made anew
+            tile = Tile(f);
             Assert.Contains(tile, MainForm.AlarmButtons);
             var color = tile.BackColor;
             Call(f, "button_timer_Tick");
@@ -104,7 +106,7 @@ namespace Tests
             Assert.True(Shared.Field<Button>(f, "bReaction").Visible);
             Call(f, "bReaction_Click");
             Shared.Until(() => tile.Action == Action.btn_reaction);
-            Assert.DoesNotContain(tile, MainForm.AlarmButtons);
+            Assert.DoesNotContain(MainForm.AlarmButtons, b => b.Patient.Data == patient);
             f.Close();
         }
 
@@ -157,6 +159,9 @@ namespace Tests
         [Fact]
         public void DoctorChart_ShowsReadingsAndMaximum()
         {
+            // a spare thermometer worn for a minute, with no readings in that time
+            new acc_patient(Db()) { customer = patient, real_device = Db().qit_acc_RealDevice.Single(r => r.OriginalDev == adapter[1].devices), begin_date = time.AddDays(-1).AddMinutes(1), end_date = time.AddDays(-1).AddMinutes(2) };
+            Db().CommitChanges();
             var f = Started();
             Reading(0, 36.7, 1);
             f.splitContainer1.Panel1Collapsed = false;

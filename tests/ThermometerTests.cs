@@ -88,7 +88,14 @@ namespace Tests
             var call = DateTime.Now.AddSeconds(1);
             Reading(t2, call, 3);
             Shared.Until(() => f.Controls.Find("groupNewDevice", true)[0].Visible && DateTime.Now > call);
-            ((Button)f.Controls.Find("bSave", true)[0]).PerformClick();
+            var save = (Button)f.Controls.Find("bSave", true)[0];
+            MainForm.CurrentSettings.APISetting.Url = "http://127.0.0.1:1/";
+            var message = Shared.Message();
+            save.PerformClick();    // the send fails: said, and Save stays usable for a retry
+            Assert.StartsWith("Ошибка обращения к серверу API", message());
+            Assert.True(save.Enabled);
+            MainForm.CurrentSettings.APISetting.Url = Api;
+            save.PerformClick();
             Assert.True(t2.OriginalDev.CompareProps(3600, 38.5f));
             Assert.Null(petrov.PatientsDevice().end_date);
 
@@ -99,6 +106,14 @@ namespace Tests
             Assert.True(t3.OriginalDev.CompareProps(0));
             Assert.Equal("Назначение нового термометра \"200\" пациенту:Петров Пётр Петрович, старый \"300\"",
                 db.ExecuteScalar("SELECT MESSAGE FROM log ORDER BY ID_LOG DESC LIMIT 1"));
+
+            f = new FSetDevice(db, petrov);    // Save with no new thermometer only releases the old one
+            f.Show();
+            ((Button)f.Controls.Find("bSave", true)[0]).PerformClick();
+            Assert.Equal(DialogResult.OK, f.DialogResult);
+            Assert.Null(petrov.PatientsDevice());
+            Assert.True(t2.OriginalDev.CompareProps(0));
+            Assert.Equal("Отвязка термометра \"200\"", db.ExecuteScalar("SELECT MESSAGE FROM log ORDER BY ID_LOG DESC LIMIT 1"));
         }
 
         [Fact]
@@ -135,7 +150,7 @@ namespace Tests
                 "{\"code\":\"902\",\"name\":\"Т-902\",\"invent_num\":\"0902\",\"min_battery\":2.5,\"max_temp\":38.0,\"period_def\":3600}]";
             var replies = new[] { terms, terms, "{\"code\":\"900\"}" }.Select((json, i) =>
             {
-                var file = Path.Combine(Path.GetTempPath(), $"t001_11_terms{i}.json"); // mLoadTerms_Click leaves the file open
+                var file = Path.Combine(Path.GetTempPath(), $"t001_11_terms{i}.json");
                 File.WriteAllText(file, json);
                 Shared.Answer(d => d.GetType().Name == "DialogForm" && d.Visible, d => { Shared.Field<ComboBox>(dialog, "fileNameComboBox").Text = file; Shared.Field<Button>(dialog, "openSaveButton").PerformClick(); });
                 var shown = Shared.Message();

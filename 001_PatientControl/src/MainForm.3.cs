@@ -44,7 +44,7 @@ namespace PatientControl
                         list.AddRange (_db.qit_records.Where(r =>r.adapters == adap && r.RECORD_TIME > pat.begin_date && (pat.end_date == null || r.RECORD_TIME < pat.end_date) && r.RECORD_TIME >= start && r.RECORD_TIME <= end));
 
                     int en = list.Count - 1;
-                        if (en < 0)
+                        if (en < st)
                             continue;
                         chartPatient.Series["SeriesMax"].Points.AddXY(list[st].RECORD_TIME.ToOADate(), max_temp);
                         chartPatient.Series["SeriesMax"].Points.AddXY(list[en].RECORD_TIME.ToOADate(), max_temp);
@@ -115,7 +115,9 @@ namespace PatientControl
             openFileDialog.InitialDirectory = Application.StartupPath;
             if (openFileDialog.ShowDialog() != DialogResult.OK)
                 return;
-                var termList = JToken.ReadFrom(new JsonTextReader(File.OpenText(openFileDialog.FileName)));
+                JToken termList;
+                using (var reader = new JsonTextReader(File.OpenText(openFileDialog.FileName)))
+                    termList = JToken.ReadFrom(reader);
                 if (termList.Type != JTokenType.Array)
                 {
                     MessageBox.Show("Неподходящая структура данных");
@@ -294,7 +296,7 @@ namespace PatientControl
             Patient pat = panelData.Tag as Patient;
             var dev = pat.Device.real_device.OriginalDev;
             JObject o = JObject.Parse(dev.DEVICE_DATA);
-            o.Add(new JProperty("silent", DateTime.Now));
+            o["silent"] = DateTime.Now;
             dev.DEVICE_DATA = o.ToString(Formatting.None);
             ((DevExpress.Xpo.Session)dev.Session).FlushChanges();
             
