@@ -179,7 +179,8 @@ namespace PowerExt
         }
         public override int GetHashCode()
         {
-            return ToString(true).GetHashCode();
+            // Built from what Equals compares, trimmed as there, so equal addresses hash alike.
+            return ((StreetDB == null ? "" : StreetDB.Id_PostAdress.ToString()) + "|" + Home.Trim() + "|" + Korpus.Trim() + "|" + Kvartira.Trim()).GetHashCode();
         }
 
         /// <summary>
@@ -194,11 +195,11 @@ namespace PowerExt
             else if (Home.Trim() != ad1.Home.Trim())
             {
                 // All-digit values compare as numbers, so "9" sorts before "10"; an empty one
-                // counts as 0, and digits beyond int range throw OverflowException.
+                // or blank one counts as 0, and digits beyond int range throw OverflowException.
                 if (this.Home.Trim().All(c => char.IsDigit(c)) && ad1.Home.Trim().All(c => char.IsDigit(c)))
                 {
-                    var d = int.Parse(string.IsNullOrEmpty(Home) ? "0" : this.Home);
-                    return d.CompareTo(int.Parse(string.IsNullOrEmpty(ad1.Home) ? "0" : ad1.Home));
+                    var d = int.Parse(string.IsNullOrWhiteSpace(Home) ? "0" : this.Home);
+                    return d.CompareTo(int.Parse(string.IsNullOrWhiteSpace(ad1.Home) ? "0" : ad1.Home));
                 }
                else return string.Compare(this.Home.Trim(), ad1.Home.Trim(), StringComparison.InvariantCulture);
 
@@ -209,8 +210,8 @@ namespace PowerExt
                 // Same numeric rule as for the house.
                 if (this.Kvartira.Trim().All(c => char.IsDigit(c)) && ad1.Kvartira.Trim().All(c => char.IsDigit(c)))
                 {
-                    var d = int.Parse(string.IsNullOrEmpty(Kvartira) ? "0" : this.Kvartira);
-                    return d.CompareTo(int.Parse(string.IsNullOrEmpty(ad1.Kvartira) ? "0" : ad1.Kvartira));
+                    var d = int.Parse(string.IsNullOrWhiteSpace(Kvartira) ? "0" : this.Kvartira);
+                    return d.CompareTo(int.Parse(string.IsNullOrWhiteSpace(ad1.Kvartira) ? "0" : ad1.Kvartira));
                 }
                 else return string.Compare(this.Kvartira.Trim(), ad1.Kvartira.Trim(), StringComparison.InvariantCulture);
             }
