@@ -49,7 +49,7 @@ namespace PowerExt
         /// Resolves the hardware records behind a real device, in this order: the cached
         /// OriginalDev; otherwise the answer of a parent that is not a registrar; otherwise the
         /// adapters when the parent is a registrar; otherwise a search by type CLSID. The result is
-        /// empty when the device or its type is null.
+        /// empty when the device or its type is null, or when the search has no type GUID.
         /// </summary>
         public static XPLiteObject[] Devices(this acc_RealDevice real)
         {        
@@ -75,6 +75,8 @@ namespace PowerExt
                 {
                     // DEVICE_CLSID is compared exactly as stored, so only CLSIDs stored in upper
                     // case can match.
+                    // A type with no GUID stored matches no device.
+                    if (real.DeviceType.Type_Guid == null) return result;
                     var guid = real.DeviceType.Type_Guid.ToUpper();
                     // Devices are reached through this device's own parameters, then the adapter,
                     // then the device. Distinct keeps a device with many parameters from appearing
@@ -202,7 +204,7 @@ namespace PowerExt
         [NonPersistent]
         public string TableName { get { return "devices"; } }
         [NonPersistent]
-        public string[] FieldNames { get { return new string[] { "DEVICE_ID, DEVICE_NAME, DEVICE_DESCRIPTION, DEVICE_CLSID" }; } }
+        public string[] FieldNames { get { return new string[] { "DEVICE_ID", "DEVICE_NAME", "DEVICE_DESCRIPTION", "DEVICE_CLSID" }; } }
         [NonPersistent]
         public StorageNetExt Storage { get { return _storage; } set { _storage = value; } }
         ushort fDEVICE_ID;
@@ -282,6 +284,8 @@ namespace PowerExt
         {
             var form = new PowerExt.References.Forms.FReference(this) { Owner = Owner, Text = "" };
             form.ShowDialog();
+            // DialogResult stays readable after Dispose.
+            form.Dispose();
             if (form.DialogResult == System.Windows.Forms.DialogResult.OK)
                 if (Id >= 0) return Save(); else return true;
             else return false;
@@ -391,6 +395,7 @@ namespace PowerExt
         /// This is an XML view over the Addin_Params string, converted on every access. Changes to
         /// the returned element are kept only when it is assigned back.
         /// </summary>
+        [NonPersistent]
         public System.Xml.Linq.XElement ADDIN_PARAMS
         {
             get
@@ -499,6 +504,8 @@ namespace PowerExt
 
             form.Owner = Owner; form.Text = "";
             form.ShowDialog();
+            // DialogResult stays readable after Dispose.
+            form.Dispose();
             if (form.DialogResult == System.Windows.Forms.DialogResult.OK)
                 if (Id >= 0) return Save(); else return true;
             else return false;
@@ -506,9 +513,10 @@ namespace PowerExt
 
         public bool IsParent(IReference parent)
         {
-            if (parent == null) return false;
+            // True when this type lies above parent in the group chain, as for streets.
+            if (parent == null || parent.Group_ID() == parent.Id) return false;
             Devices_Type group = Storage.StorageContext.Devices_Type.SingleOrDefault(s => s.Id == parent.Group_ID());
-            return parent.IsParent(group);
+            return parent.Group_ID() == Id || IsParent(group);
         }
         public void Update()
         {

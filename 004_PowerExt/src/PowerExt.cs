@@ -337,10 +337,10 @@ namespace PowerExt {
 		}
 		int fID_LOG;
 		/// <summary>
-		/// The database generates the key; the DbType attribute sets the column type string used
-		/// when the schema is created.
+		/// The database generates the key; the DbType attribute sets the column type used when
+		/// the schema is created.
 		/// </summary>
-		[Key(true), DbType("DbType.UInt32")]
+		[Key(true), DbType("int")]
 		public int ID_LOG
 		{
 			get { return fID_LOG; }
@@ -882,6 +882,8 @@ namespace PowerExt {
 			Form.Owner = Owner;
 			Form.Text = "";
 			Form.ShowDialog();
+			// DialogResult stays readable after Dispose.
+			Form.Dispose();
 
 			// On OK the result is whatever Save returns; any other dialog result gives false and
 			// leaves the edits on the object unsaved.
@@ -893,12 +895,12 @@ namespace PowerExt {
 		}
 		public bool IsParent(PowerExt.References.IReference parent)
 		{
-			// A null parent ends the walk with false.
-			if (parent == null) return false;
-			// Looks up, in the storage context, the entry whose Id equals parent.Group_ID(), and
-			// passes it to parent.IsParent. For example, a parent with GroupID 7 passes the entry
-			// with Id 7, or null if there is none.
-			return parent.IsParent(Storage.StorageContext.okonh.Where(s => s.Id == parent.Group_ID()).SingleOrDefault());
+			// True when this entry lies above parent in the group chain, as for streets. A null
+			// parent, or an entry that names itself as its group, ends the walk with false.
+			if (parent == null || parent.Group_ID() == parent.Id) return false;
+			// Otherwise the walk goes on from the entry whose Id equals parent.Group_ID(), or null
+			// if there is none.
+			return parent.Group_ID() == Id || IsParent(Storage.StorageContext.okonh.Where(s => s.Id == parent.Group_ID()).SingleOrDefault());
 		}
 		public void Update()
 		{

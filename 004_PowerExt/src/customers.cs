@@ -263,13 +263,13 @@ namespace PowerExt
 				if(!this.IsPerson.HasValue||this.Is_Group||!this.IsPerson.Value) this.Name=value.Trim();
 				else {
 					// For example, "A B C" gives Surname A, Name B and Patronymic C. With "A B",
-					// Surname and Name are set, split[2] throws and is swallowed, and Patronymic
-					// keeps its old value. Words after the third are dropped.
+					// Surname and Name are set and Patronymic becomes null; a missing word always
+					// clears its part. Words after the third are dropped.
 					string[] split=value.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 					try {
-						this.Surname=split[0].Trim();
-						this.Name=split[1].Trim();
-						this.Patronymic=split[2].Trim();
+						this.Surname=split.ElementAtOrDefault(0);
+						this.Name=split.ElementAtOrDefault(1);
+						this.Patronymic=split.ElementAtOrDefault(2);
 					} catch {
 					}
 				}
@@ -296,6 +296,8 @@ namespace PowerExt
 			f.Owner=Owner;
 			f.Text="";
 			f.ShowDialog();
+			// DialogResult stays readable after Dispose.
+			f.Dispose();
 			if(f.DialogResult==DialogResult.OK)
 				if(this.Id>=0)
 					return this.Save();
@@ -304,14 +306,15 @@ namespace PowerExt
 			return false;
 		}
 		public bool IsParent(IReference parent) {
-			// A null argument gives false. Otherwise the argument's group customer is looked up in
-			// the context by Id, where SingleOrDefault gives null if none is found and throws on
-			// duplicates, and is passed to the argument's own IsParent.
+			// True when this customer lies above the argument in the group chain, as for streets. A
+			// null argument, or one that names itself as its group, gives false. Otherwise the
+			// argument's group customer is looked up in the context by Id, where SingleOrDefault
+			// gives null if none is found and throws on duplicates, and the walk goes on from it.
 			IReference Parent=parent;
-			if(Parent==null)
+			if(Parent==null||Parent.Group_ID()==Parent.Id)
 				return false;
 			else
-				return Parent.IsParent(((dbPowerExtDataContext)this.Session).customers.SingleOrDefault(s => s.Id==Parent.Group_ID()));
+				return Parent.Group_ID()==Id||IsParent(((dbPowerExtDataContext)this.Session).customers.SingleOrDefault(s => s.Id==Parent.Group_ID()));
 		}
 		/// <summary>
 		/// Commits all pending changes in the session, not only this customer's.

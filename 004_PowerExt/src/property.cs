@@ -103,6 +103,8 @@ namespace PowerExt
             frm.Owner = Owner;
             frm.Text = "";
             frm.ShowDialog();
+            // DialogResult stays readable after Dispose.
+            frm.Dispose();
             // An OK result returns the outcome of Save; any other result returns false and nothing
             // is saved.
             if (frm.DialogResult == System.Windows.Forms.DialogResult.OK)
@@ -112,12 +114,13 @@ namespace PowerExt
 
         public bool IsParent(IReference parent)
         {
-            // A null parent yields false. Otherwise the question is passed on to parent itself,
-            // together with the row whose Id equals the parent's Group_ID, found through the
-            // Storage context. That row is null when none matches, and SingleOrDefault throws if
-            // several match.
-            if (parent == null) return false;
-            return parent.IsParent(Storage.StorageContext.property.SingleOrDefault(s => s.Id == parent.Group_ID()));
+            // True when this row lies above parent in the group chain, as for streets. A null
+            // parent, or one that names itself as its group, yields false. Otherwise the walk goes
+            // on from the row whose Id equals the parent's Group_ID, found through the Storage
+            // context. That row is null when none matches, and SingleOrDefault throws if several
+            // match.
+            if (parent == null || parent.Group_ID() == parent.Id) return false;
+            return parent.Group_ID() == Id || IsParent(Storage.StorageContext.property.SingleOrDefault(s => s.Id == parent.Group_ID()));
         }
 
         public void Update()

@@ -99,7 +99,8 @@ namespace PowerExt
         {
             // Builds a comma-separated path from the top ancestor down to this record. Example:
             // street Lenina under city X under region Y gives "Y, X, Lenina". The walk stops at a
-            // GroupID of 0 or at an id the table cannot resolve.
+            // GroupID of 0, at a record that names itself as its group, or at an id the table cannot
+            // resolve.
             get
             {
                 if (Name == null)
@@ -107,7 +108,7 @@ namespace PowerExt
                 StringBuilder sb = new StringBuilder();
                 streets curReq = this;
                 List<streets> rStreet = new List<streets>();
-                while (curReq.Group_ID() != 0)
+                while (curReq.Group_ID() != 0 && curReq.Group_ID() != curReq.Id)
                 {
                     curReq = (this.Session as dbPowerExtDataContext).streets.GetReference(curReq.Group_ID()) as streets;
                     if (curReq == null) break;
@@ -149,6 +150,8 @@ namespace PowerExt
             Form f = new PowerExt.References.Forms.FReference(this);
             f.Owner = Owner; f.Text = "";
             f.ShowDialog();
+            // DialogResult stays readable after Dispose.
+            f.Dispose();
             if (f.DialogResult == DialogResult.OK)
                 if (Id >= 0)
                     return Save();
