@@ -189,6 +189,7 @@ namespace PowerExt {
         public override void AfterConstruction() {
             base.AfterConstruction();
         }
+        [DevExpress.Xpo.NonPersistentAttribute()]
         public System.Xml.Linq.XElement ADDIN_PARAMS {
             get {
                 XMLConverter c = new XMLConverter();
@@ -317,11 +318,11 @@ namespace PowerExt {
             base.AfterConstruction();
         }
         public EAdapterType? GetAdapterType() {
-            EAdapterType ? adapterType = this.acc_ref_parameter.ref_adapters.AdapterType;
+            EAdapterType ? adapterType = this.acc_ref_parameter.ref_adapters?.AdapterType;
             if (adapterType.HasValue)
                 return adapterType;
-            acc_RealDevice d = this.acc_ref_parameter.ref_adapters.real_device;
-            if ((d.DeviceType == null || this.acc_ref_parameter.ref_adapters.adapter == null) || this.acc_ref_parameter.ref_adapters == null)
+            acc_RealDevice d = this.acc_ref_parameter.ref_adapters?.real_device;
+            if (this.acc_ref_parameter.ref_adapters == null || (d?.DeviceType == null || this.acc_ref_parameter.ref_adapters.adapter == null))
                 return null;
             foreach (pt_config p in d.DeviceType.pt_configs) {
                 int lid = this.acc_ref_parameter.ref_adapters.adapter.ADAPTER_LOGICAL_ID;

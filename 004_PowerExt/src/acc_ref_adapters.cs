@@ -51,7 +51,7 @@ namespace PowerExt
                 if (fadapter_type_int == null && !IsSaving) {
                     EAdapterType? result = null;
                     var device = real_device;
-                    if (device.DeviceType == null || adapter == null) {
+                    if (device?.DeviceType == null || adapter == null) {
                         return null;
                     }
                     foreach (var config in device.DeviceType.pt_configs) {

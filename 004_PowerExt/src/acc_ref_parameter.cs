@@ -49,11 +49,11 @@ namespace PowerExt
         /// </summary>
         public EAdapterType? GetAdapterType()
         {
-            EAdapterType? result = ref_adapters.AdapterType;
+            EAdapterType? result = ref_adapters?.AdapterType;
             if (result != null)
                 return result;
-            var device = ref_adapters.real_device;
-            if (device.DeviceType == null || ref_adapters==null || ref_adapters.adapter == null)
+            var device = ref_adapters?.real_device;
+            if (ref_adapters == null || device?.DeviceType == null || ref_adapters.adapter == null)
             {
                 return null;
             }

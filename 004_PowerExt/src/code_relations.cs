@@ -23,10 +23,10 @@ namespace PowerExt
 		}
 		devices fID_DEVICE;
 		/// <summary>
-		/// Aggregated on a reference means XPO treats the device as owned, so deleting this row
-		/// also deletes the referenced devices object.
+		/// Not aggregated: the device is shared by its other relations, so deleting this row
+		/// leaves the referenced devices object.
 		/// </summary>
-		[Aggregated, Association(@"code_relationsReferencesdevices")]
+		[Association(@"code_relationsReferencesdevices")]
 		public devices ID_DEVICE
 		{
 			get { return fID_DEVICE; }
