@@ -419,8 +419,7 @@ namespace PowerExt
                 if (clsid != string.Empty)
             {
                 // Ids are compared as Guids, so case and brace format do not matter. If nothing
-                // matches, current becomes -1, and the branch that skips the dialog would then
-                // index out of range.
+                // matches, current becomes -1, and the branch that skips the dialog returns null.
                 current = avaldbs.ToList().FindIndex(p => new System.Guid(p.id) == new System.Guid(clsid));
 
             }
@@ -455,6 +454,7 @@ namespace PowerExt
             }
             else
             {
+                if (current < 0) return null;
                 ClsID = new Guid(avaldbs[current].clsid);
                 DBName = avaldbs[current].Name;
                 dbinfo = avaldbs[current];
@@ -578,12 +578,12 @@ namespace PowerExt
             // without running a query.
             switch (this.SType)
             {
-                // Rows are sorted by VER_DATE ascending, so the first row is the one with the
-                // earliest date.
-                case MSSQLDrvDotNet.ServerTypes.DB810PowerExt: com = NewCommand("select TOP 1 VER from versions order by VER_DATE", System.Data.CommandType.Text); break;
-                case MSSQLDrvDotNet.ServerTypes.DB820PowerExt: com = NewCommand("select VER from versions order by VER_DATE limit 1", System.Data.CommandType.Text); break;
-                case MSSQLDrvDotNet.ServerTypes.DB830PowerExt: com = NewCommand("select * from (select VER from versions order by VER_DATE) where ROWNUM = 1", System.Data.CommandType.Text); break;
-                case MSSQLDrvDotNet.ServerTypes.DB840PowerExt: com = NewCommand("select VER from versions order by VER_DATE rows 1", System.Data.CommandType.Text); break;
+                // Rows are sorted by VER_DATE descending, so the first row is the one with the
+                // latest date.
+                case MSSQLDrvDotNet.ServerTypes.DB810PowerExt: com = NewCommand("select TOP 1 VER from versions order by VER_DATE desc", System.Data.CommandType.Text); break;
+                case MSSQLDrvDotNet.ServerTypes.DB820PowerExt: com = NewCommand("select VER from versions order by VER_DATE desc limit 1", System.Data.CommandType.Text); break;
+                case MSSQLDrvDotNet.ServerTypes.DB830PowerExt: com = NewCommand("select * from (select VER from versions order by VER_DATE desc) where ROWNUM = 1", System.Data.CommandType.Text); break;
+                case MSSQLDrvDotNet.ServerTypes.DB840PowerExt: com = NewCommand("select VER from versions order by VER_DATE desc rows 1", System.Data.CommandType.Text); break;
                 default: return 0;
             }
             IDataReader dr = null;

@@ -233,6 +233,8 @@ namespace PowerExt
                 }
                 else
                 {
+                    // Like exact mode, a clsid that names no listed database gives null.
+                    if (curIndex < 0) return null;
                     new_clsid = new Guid(DBs[curIndex].clsid);
                     DBName = DBs[curIndex].Name;
                     selectedDB = DBs[curIndex];
@@ -320,8 +322,8 @@ namespace PowerExt
         }
         #endregion
         /// <summary>
-        /// Reads VER from the first row of the versions table ordered by VER_DATE. Returns 0 for
-        /// unknown server types or an empty table.
+        /// Reads VER of the newest row of the versions table by VER_DATE. Returns 0 for unknown
+        /// server types or an empty table.
         /// </summary>
         internal float _CurrentVersion()
         {
@@ -332,22 +334,22 @@ namespace PowerExt
             {
                 case ServerTypes.MSSQLServer:
                     {
-                        C = this.NewCommand("select TOP 1 VER from versions order by VER_DATE", CommandType.Text);
+                        C = this.NewCommand("select TOP 1 VER from versions order by VER_DATE desc", CommandType.Text);
                         break;
                     }
                 case ServerTypes.MySQL:
                     {
-                        C = this.NewCommand("select VER from versions order by VER_DATE limit 1", CommandType.Text);
+                        C = this.NewCommand("select VER from versions order by VER_DATE desc limit 1", CommandType.Text);
                         break;
                     }
                 case ServerTypes.Oracle:
                     {
-                        C = this.NewCommand("select * from (select VER from versions order by VER_DATE) where ROWNUM = 1", CommandType.Text);
+                        C = this.NewCommand("select * from (select VER from versions order by VER_DATE desc) where ROWNUM = 1", CommandType.Text);
                         break;
                     }
                 case ServerTypes.PostgreSQL:
                     {
-                        C = this.NewCommand("select VER from versions order by VER_DATE rows 1", CommandType.Text);
+                        C = this.NewCommand("select VER from versions order by VER_DATE desc rows 1", CommandType.Text);
                         break;
                     }
                 default:

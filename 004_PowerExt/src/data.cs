@@ -29,7 +29,7 @@ namespace PowerExt
     }
 
     /// <summary>
-    /// Schema version history; StorageNetExt._CurrentVersion reads VER of the row first by VER_DATE.
+    /// Schema version history; StorageNetExt._CurrentVersion reads VER of the row last by VER_DATE.
     /// </summary>
     public class versions : XPLiteObject
     {
