@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using MSSQLDrvDotNet;
 using MySqlConnector;
@@ -63,6 +64,13 @@ namespace Tests
             Assert.Contains("lastLogin=Administrator", File.ReadAllText(DBInfo.ini_file_path));
             Assert.Null(StorageNetExt.Connect2DB(out msg, "{33333333-0000-0000-0000-000000000004}", exact: true, setting: Settings, silence: true));
             Assert.Equal("", msg);
+            Assert.Null(StorageNetExt.Connect2DB(out msg, "{33333333-0000-0000-0000-000000000004}", setting: Settings, silence: true));
+            using (var c = new MySqlConnection(Settings))
+            {
+                c.Open();
+                new MySqlCommand("insert into versions (VER, VER_DATE) values (1.5, '2020-01-01'), (2.5, '2024-01-01')", c).ExecuteNonQuery();
+            }
+            Assert.Equal(2.5f, typeof(StorageNetExt).GetMethod("_CurrentVersion", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(St, null));
             string path = DBInfo.ini_file_path;
             DBInfo.ini_file_path = path + ".none";
             Assert.Null(StorageNetExt.Connect2DB(out msg, silence: true, setting: Settings));
@@ -96,6 +104,40 @@ namespace Tests
                 Assert.Equal(1L, new MySqlCommand("select count(*) from property", c).ExecuteScalar());
                 Assert.Equal("10", new MySqlCommand("select CODE from property where ISGROUP = 1 and NAME = 'Группа'", c).ExecuteScalar());
             }
+        }
+
+        [Fact]
+        public void ReferenceList_IsParentAndFullNameFollowTheGroupChain()
+        {
+            var db = St.StorageContext;
+            foreach (var make in new Func<IReference>[] { () => new okonh(db), () => new property(db), () => new customers(db), () => new Devices_Type(db) })
+            {
+                IReference a = make(), b = make(), c = make(), self = make();
+                foreach (var r in new[] { a, b, c, self }) { r.Storage = St; r.Name = "Цепочка"; }
+                db.SubmitChanges();
+                b.set_GroupId(a.Id); c.set_GroupId(b.Id); self.set_GroupId(self.Id);
+                Assert.True(a.IsParent(c) && a.IsParent(b) && b.IsParent(c));
+                Assert.False(c.IsParent(a) || b.IsParent(a) || a.IsParent(self));
+                foreach (var r in new[] { self, c, b, a }) db.Delete(r);
+                db.SubmitChanges();
+            }
+            var street = new streets(db) { Name = "Кольцевая" };
+            db.SubmitChanges();
+            street.set_GroupId(street.Id);
+            Assert.Equal("Кольцевая", street.FullName);
+            db.Delete(street);
+            db.SubmitChanges();
+        }
+
+        [Fact]
+        public void ReferenceList_AncestorRowsCannotMoveAndEnterOnAnEmptyListDoesNothing()
+        {
+            var top = new okonh(St.StorageContext) { Name = "Раздел", Is_Group = true, Storage = St };
+            St.StorageContext.SubmitChanges();
+            using (var f = new FRefList(St.okonh, top))
+                Assert.False(((ToolStrip)f.Controls.Find("toolStrip1", true)[0]).Items["bMoveToFolder"].Enabled);
+            using (var f = new FRefList(St.Streets))
+                typeof(FRefList).GetMethod("listView_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, new KeyEventArgs(Keys.Return) });
         }
 
         [Fact]
@@ -135,6 +177,17 @@ namespace Tests
             Assert.Equal(new object[] { dev }, real.Devices());
             Assert.Same(dev, real.OriginalDev);
             Assert.Same(real, db.qit_acc_RealDevice.Single(r => r.OriginalDev == dev));
+
+            var bare = new acc_ref_adapters(db) { adapter = adapter };
+            var noLink = new acc_ref_parameter(db);
+            var noDevice = new acc_ref_parameter(db) { ref_adapters = bare };
+            var devParam = new acc_Devices_Parameters(db) { acc_ref_parameter = noLink };
+            var noGuid = new acc_RealDevice(db) { DeviceType = new Devices_Type(db) { TYPE_NAME = "Без GUID" } };
+            Assert.Null(bare.AdapterType);
+            Assert.Null(noLink.GetAdapterType() ?? noDevice.GetAdapterType() ?? devParam.GetAdapterType());
+            Assert.Empty(noGuid.Devices());
+            foreach (var o in new object[] { devParam, noDevice, noLink, bare, noGuid.DeviceType, noGuid })
+                db.Delete(o);
         }
 
         [Fact]
@@ -154,6 +207,10 @@ namespace Tests
             var adr = new Adress(db, a);
             Assert.Equal("Ленина", adr.Street);
             Assert.Equal("Ленина, 5, 12", adr.ToString());
+            var spaced = new Adress(db, a) { Home = "5 " };
+            Assert.True(spaced.Equals(adr) && spaced.GetHashCode() == adr.GetHashCode());
+            Assert.Equal(-1, new Adress(db, a) { Home = " " }.CompareTo(adr));
+            Assert.Equal(-1, new Adress(db, a) { Kvartira = " " }.CompareTo(adr));
         }
 
         [Fact]

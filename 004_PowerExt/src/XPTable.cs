@@ -170,7 +170,8 @@ namespace PowerExt
         public DialogResult Show(Form Owner = null, bool Select = false, uint Beginning = 0)
         {
             // A new form is built on every call and kept in frmEdit, which Add and AddGroup then
-            // pass as the editor's owner.
+            // pass as the editor's owner; the previous call's form is disposed first.
+            frmEdit?.Dispose();
             frmEdit = new FRefList(this, null, Select, Beginning, false);
             if (Owner != null) frmEdit.Owner = Owner; else frmEdit.StartPosition = FormStartPosition.CenterScreen;
             frmEdit.Text = "";

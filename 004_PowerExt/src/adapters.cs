@@ -109,6 +109,8 @@ namespace PowerExt {
             form.Owner = Owner;
             form.Text = "";
             form.ShowDialog();
+            // DialogResult stays readable after Dispose.
+            form.Dispose();
 
             if(form.DialogResult == DialogResult.OK) {
                 if(Id < 0)

@@ -149,6 +149,8 @@ namespace PowerExt
 			f.Owner = Owner;
 			f.Text = "";
 			f.ShowDialog();
+			// DialogResult stays readable after Dispose.
+			f.Dispose();
 			// On OK the result of Save is returned; any other dialog result returns false without
 			// saving.
 			if(f.DialogResult==DialogResult.OK)

@@ -228,11 +228,12 @@ namespace PowerExt.References.Forms
             bool flag = temp != null && !temp.Is_Group;
 
             bSelect.Enabled = flag;
-            // Ancestor rows (kind 0) cannot be edited or deleted. Selecting is allowed only for an
-            // element, never a folder or ancestor row.
+            // Ancestor rows (kind 0) cannot be edited, deleted or moved, since their Tag is the
+            // shown folder's parent. Selecting is allowed only for an element, never a folder or
+            // ancestor row.
             int b = Convert.ToInt16(listView.Rows[e.RowIndex].Cells[0].Tag);
             flag = b != 0;
-            bEdit.Enabled = bDelete.Enabled = flag;
+            bEdit.Enabled = bDelete.Enabled = bMoveToFolder.Enabled = flag;
         }
 
         private void listView_KeyDown(object sender, KeyEventArgs e)
@@ -240,9 +241,12 @@ namespace PowerExt.References.Forms
             if (e.KeyData != Keys.Return)
                 return;
             // Enter is consumed so the grid does not also move to the next row, and it then acts
-            // like a double-click on the current cell.
+            // like a double-click on the current cell; with no current cell (an empty list) it does
+            // nothing more.
             e.Handled = true;
             DataGridViewCell currCell = listView.CurrentCell;
+            if (currCell == null)
+                return;
             DataGridViewCellEventArgs args = new DataGridViewCellEventArgs(currCell.ColumnIndex, currCell.RowIndex);
             listView_CellDoubleClick(listView, args);
         }
@@ -345,6 +349,7 @@ namespace PowerExt.References.Forms
                     LoadReference();
                 }
             }
+            form.Dispose();
         }
 
         #region Windows Form Designer generated code
