@@ -27,8 +27,8 @@ namespace Updater
     }
     public partial class Updater : Form
     {
-        public const SslProtocols _Tls12 =  SslProtocols.Tls12 | SslProtocols.Default;
-        public const SecurityProtocolType Tls12 = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls12;
+        public const SslProtocols SslProtocolsWithTls12 =  SslProtocols.Tls12 | SslProtocols.Default;
+        public const SecurityProtocolType SecurityProtocolsWithTls12 = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls12;
         private string[] ignoreFiles = new string[] { "ICSharpCode.SharpZipLib.dll", "MSSQLDrvDotNet.dll", "Updater.exe" };
         private static readonly string feedback_url;
         private static readonly string update_url;
