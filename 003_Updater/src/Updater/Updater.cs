@@ -327,7 +327,6 @@ namespace Updater
                 ServicePointManager.SecurityProtocol |= SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                 ToBase64Transform transform = new ToBase64Transform();
                 byte[] b = Encoding.Default.GetBytes(text);
-                int size = transform.InputBlockSize;
                 int offset = 0;
                 byte[] output = new byte[transform.OutputBlockSize];
                 List<byte> newbytes = new List<byte>();
@@ -342,8 +341,7 @@ namespace Updater
                 MD5 md5 = MD5.Create();
                 byte[] first = md5.ComputeHash(Encoding.Default.GetBytes(filename));
                 byte[] second = md5.ComputeHash(newbytes.ToArray());
-                string s = hashkey;
-                byte[] third = s.ToByteArray();
+                byte[] third = hashkey.ToByteArray();
                 byte[] result = new byte[16];
                 for (int i = 0; i < 16; i++)
                 {
