@@ -337,7 +337,7 @@ namespace PowerCommonNet {
 
 		public int Count {
 			get {
-				return (int)FValues.RecHeaders.Count;
+				return FValues.RecHeaders.Count;
 			}
 		}
 
@@ -368,7 +368,7 @@ namespace PowerCommonNet {
 		public object get_RecordValuesByIdx (int aIndex) {
 			object[] xRes = null;
 			if (aIndex >= 0 && aIndex < Count) {
-				int xP = (int)FValues.Values.Count;
+				int xP = FValues.Values.Count;
 				xRes = new object[xP + 1];
 				for (int xI = 0; xI < xP; ++ xI) {
 					// Values are indexed by parameter first and record second, so every parameter

@@ -35,7 +35,7 @@ namespace PowerCommonNet
         {
             get
             {
-                return (TValueType)base.ValueType;
+                return base.ValueType;
             }
             set
             {
@@ -47,7 +47,7 @@ namespace PowerCommonNet
         {
             get
             {
-                return (TParamType)base.ParamType;
+                return base.ParamType;
             }
             set
             {
