@@ -471,10 +471,9 @@ namespace PowerCommonNet {
 		/// Copies one header into the COM struct; RecIndex is not included.
 		/// </summary>
 		public TReplRecord get_RR(int aIndex) {
-			TReplRecord xRes = new TReplRecord() { ID = List[aIndex].ID,
+			return new TReplRecord() { ID = List[aIndex].ID,
 					RecTime = List[aIndex].RecTime,
 					Status = List[aIndex].Status };
-			return xRes;
 		}
 
 		/// <summary>

@@ -15,8 +15,7 @@ namespace PowerCommonNet
 			get
 			{
 				// Yields null when the storage does not implement IPowerDataStorage.
-				IPowerDataStorage st = Storage as IPowerDataStorage;
-				return st;
+				return Storage as IPowerDataStorage;
 			}
 		}
 

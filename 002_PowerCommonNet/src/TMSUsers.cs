@@ -22,8 +22,7 @@ namespace PowerCommonNet
 		{
 			get
 			{
-				IPowerDataStorage st = Storage as IPowerDataStorage;
-				return st;
+				return Storage as IPowerDataStorage;
 			}
 		}
 		 
