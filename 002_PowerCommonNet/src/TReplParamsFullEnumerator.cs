@@ -35,7 +35,7 @@ namespace PowerCommonNet
         {
             // Out-of-range index returns -1, so callers cannot tell it apart from a stored ID of
             // -1.
-            if (( aIndex < 0 ) || (!( aIndex < FList.Count )))
+            if (( aIndex < 0 ) || (aIndex >= FList.Count))
                 return -1;
             else
                 return FList[aIndex].ID;
@@ -43,7 +43,7 @@ namespace PowerCommonNet
 
         public int get_Identifier(int aIndex)
         {
-            if ((aIndex < 0) || (!(aIndex < FList.Count)))
+            if ((aIndex < 0) || (aIndex >= FList.Count))
                 return -1;
             else
                 return FList[aIndex].Identifier;
@@ -51,7 +51,7 @@ namespace PowerCommonNet
 
         public int get_MeasureID(int aIndex)
         {
-            if ((aIndex < 0) || (!(aIndex < FList.Count)))
+            if ((aIndex < 0) || (aIndex >= FList.Count))
                 return -1;
             else
                 return FList[aIndex].MeasureID;
@@ -63,7 +63,7 @@ namespace PowerCommonNet
         /// </summary>
         public IReplMeasureEnumerator get_Measures(int aIndex)
         {
-            if ((aIndex < 0) || (!(aIndex < FList.Count)))
+            if ((aIndex < 0) || (aIndex >= FList.Count))
                 return null;
             else
                 return new TReplMeasuresEnumerator(FList[aIndex].Measures);
@@ -73,7 +73,7 @@ namespace PowerCommonNet
         {
             // Out-of-range gives 1 rather than 0, so a caller that multiplies by it leaves values
             // unchanged instead of zeroing them.
-            if ((aIndex < 0) || (!(aIndex < FList.Count)))
+            if ((aIndex < 0) || (aIndex >= FList.Count))
                 return 1;
             else
                 return FList[aIndex].MulKoeff;
@@ -82,7 +82,7 @@ namespace PowerCommonNet
         public string get_Name(int aIndex)
         {
             // Out-of-range gives an empty string, never null.
-            if ((aIndex < 0) || (!(aIndex < FList.Count)))
+            if ((aIndex < 0) || (aIndex >= FList.Count))
                 return "";
             else
                 return FList[aIndex].Name;
@@ -90,7 +90,7 @@ namespace PowerCommonNet
 
         public int get_Order(int aIndex)
         {
-            if ((aIndex < 0) || (!(aIndex < FList.Count)))
+            if ((aIndex < 0) || (aIndex >= FList.Count))
                 return -1;
             else
                 return FList[aIndex].Order;
@@ -100,7 +100,7 @@ namespace PowerCommonNet
         {
             // Out-of-range gives ptAbstract and vtNone below, the neutral enum members, rather
             // than an exception.
-            if ((aIndex < 0) || (!(aIndex < FList.Count)))
+            if ((aIndex < 0) || (aIndex >= FList.Count))
                 return TParamType.ptAbstract;
             else
                 return FList[aIndex].ParamType;
@@ -108,7 +108,7 @@ namespace PowerCommonNet
 
         public int get_Status(int aIndex)
         {
-            if ((aIndex < 0) || (!(aIndex < FList.Count)))
+            if ((aIndex < 0) || (aIndex >= FList.Count))
                 return 0;
             else
                 return FList[aIndex].Status;
@@ -116,7 +116,7 @@ namespace PowerCommonNet
 
         public TValueType get_ValueType(int aIndex)
         {
-            if ((aIndex < 0) || (!(aIndex < FList.Count)))
+            if ((aIndex < 0) || (aIndex >= FList.Count))
                 return TValueType.vtNone;
             else
                 return FList[aIndex].ValueType;
@@ -124,7 +124,7 @@ namespace PowerCommonNet
 
         public double get_OverloadValue(int aIndex)
         {
-            if ((aIndex < 0) || (!(aIndex < FList.Count)))
+            if ((aIndex < 0) || (aIndex >= FList.Count))
                 return 0;
             else
                 return FList[aIndex].OverloadValue;
