@@ -931,7 +931,7 @@ namespace PowerExt {
 			{
 				// Casts the XPO session to the data context to query okonh. A null GroupID
 				// searches for ID 0, and the result is null when no entry matches.
-				return ((dbPowerExtDataContext)(object)Session).okonh.FirstOrDefault(o => o.okonhID == (GroupID ?? 0));
+				return ((dbPowerExtDataContext)Session).okonh.FirstOrDefault(o => o.okonhID == (GroupID ?? 0));
 			}
 		}
 	}

@@ -109,7 +109,7 @@ namespace PowerExt
             IReference ret = null;
             // This T is made only to test its type. Only the five listed types can get a group;
             // any other type returns null.
-            ret = (IReference)new T();
+            ret = new T();
             // Known types are recreated bound to _session, so the group lives in this list's
             // session.
             if (ret is Devices_Type) ret = new Devices_Type(_session);

@@ -181,7 +181,7 @@ namespace PowerExt
                         break;
                     if (s.Group_ID() == Id)
                         return true;
-                    s = (streets)(s.Session as dbPowerExtDataContext).streets.SingleOrDefault(m => m.StreetID == s.Group_ID());
+                    s = (s.Session as dbPowerExtDataContext).streets.SingleOrDefault(m => m.StreetID == s.Group_ID());
                 }
                 return false;
             }

@@ -279,7 +279,7 @@ namespace PowerExt.References.Forms
         {
             ToolStripButton tBtn = sender as ToolStripButton;
             // 0 stands for the top level when no folder is open.
-            UInt32 gr = (UInt32)(this.group.Count > 0 ? this.group[0].Id : 0);
+            UInt32 gr = this.group.Count > 0 ? this.group[0].Id : 0;
             IReference el = tBtn.Equals(bNewGroup) ? source.AddGroup(gr) : source.Add(gr);
             if (el != null)
             {
