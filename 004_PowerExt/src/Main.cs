@@ -57,7 +57,7 @@ namespace PowerExt
             if (real == null || real.DeviceType == null) return result;
             if (real.OriginalDev != null) 
             {
-                return result = new devices[] { real.OriginalDev };
+                return new devices[] { real.OriginalDev };
             }
             else
             {

@@ -207,7 +207,7 @@ namespace PowerExt
                         {
                             tmp[i] = DBs[indexes[i]];
                         }
-                        DBs = tmp.Clone() as DBInfo[];
+                        DBs = tmp;
                     }
                     else
                         return null;

@@ -155,7 +155,6 @@ namespace PowerExt
         {
             List<IReference> ret = new List<IReference>();
             uint parentId = (Group != null) ? Group.Id : 0;
-            ret = new List<IReference>();
             foreach (T E in this)
             {
                 if (E.Group_ID() != parentId) continue;

@@ -87,8 +87,7 @@ namespace PowerExt
 		public string[] FieldNames {
 			get {
 				// Returns an empty list of field names.
-				string[] fields=new string[] {};
-				return fields;
+				return new string[] {};
 			}
 		}
 		/// <summary>

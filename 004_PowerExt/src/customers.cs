@@ -214,8 +214,7 @@ namespace PowerExt
 		public string[] FieldNames {
 			get {
 				// Builds a new array on every read, so changes made by callers are not kept.
-				string[] fields=new string[] {"CustomerID", "Code", "Name", "Surname", "Patronymic", "IsPerson", "StreetID", "HomeNum", "HomeNum2", "Apartment", "INN", "okonhID", "PropertyID", "isGroup", "Group_ID","Addin_Params","Contract"};
-				return fields;
+				return new string[] {"CustomerID", "Code", "Name", "Surname", "Patronymic", "IsPerson", "StreetID", "HomeNum", "HomeNum2", "Apartment", "INN", "okonhID", "PropertyID", "isGroup", "Group_ID","Addin_Params","Contract"};
 			}
 		}
 		[NonPersistent]
@@ -310,11 +309,10 @@ namespace PowerExt
 			// null argument, or one that names itself as its group, gives false. Otherwise the
 			// argument's group customer is looked up in the context by Id, where SingleOrDefault
 			// gives null if none is found and throws on duplicates, and the walk goes on from it.
-			IReference Parent=parent;
-			if(Parent==null||Parent.Group_ID()==Parent.Id)
+			if(parent==null||parent.Group_ID()==parent.Id)
 				return false;
 			else
-				return Parent.Group_ID()==Id||IsParent(((dbPowerExtDataContext)this.Session).customers.SingleOrDefault(s => s.Id==Parent.Group_ID()));
+				return parent.Group_ID()==Id||IsParent(((dbPowerExtDataContext)this.Session).customers.SingleOrDefault(s => s.Id==parent.Group_ID()));
 		}
 		/// <summary>
 		/// Commits all pending changes in the session, not only this customer's.
