@@ -253,8 +253,7 @@ namespace PowerExt
 
                 StorageNetExt Storage = new StorageNetExt();
                 Storage.CLSID = new_clsid.ToString();
-                // 0 means success, as the result == 0 check below shows.
-                LogONResult result = 0;
+                LogONResult result = LogONResult.OK;
                 try
                 {
                     result = Storage.LogON(_user, _pass, _setting);
@@ -272,7 +271,7 @@ namespace PowerExt
                 }
                 // On success the login is saved to the ini file and the password is kept on the
                 // chosen DBInfo.
-                if (result == 0)
+                if (result == LogONResult.OK)
                 {
                     frm.save_last_login(DBInfo.ini_file_path, _user);
                     selectedDB.lastPass = _pass;
