@@ -14,7 +14,7 @@ namespace PowerExt
     public class Adress : IAdress, IComparable, IComparer<Adress>
     {
         private string _home = "";
-        private string _home2 = "";
+        private string _building = "";
         private string _flat = "";
         private dbPowerExtDataContext _db;
          /// <summary>
@@ -39,9 +39,9 @@ namespace PowerExt
         {
             get
             {
-                return _home2;
+                return _building;
             }
-            set { _home2 = value; }
+            set { _building = value; }
         }
         public string Kvartira
         {

@@ -81,8 +81,8 @@ namespace PowerExt
                     // Devices are reached through this device's own parameters, then the adapter,
                     // then the device. Distinct keeps a device with many parameters from appearing
                     // more than once.
-                    var scs = db.qit_acc_ref_adapters.Where(a => a.real_device == real).SelectMany(a => a.acc_ref_parameters).Select(a => a.adapter_parameters.ADAPTER.devices).Distinct().ToList();
-                    result = scs.Where(d => d != null && d.DEVICE_CLSID == guid).ToArray();
+                    var devs = db.qit_acc_ref_adapters.Where(a => a.real_device == real).SelectMany(a => a.acc_ref_parameters).Select(a => a.adapter_parameters.ADAPTER.devices).Distinct().ToList();
+                    result = devs.Where(d => d != null && d.DEVICE_CLSID == guid).ToArray();
                     // More than one matching device is treated as ambiguous and returns null
                     // rather than an empty array, except for the one listed type, which keeps
                     // every match. Callers must handle both null and empty.

@@ -225,15 +225,15 @@ namespace PowerExt.References.Forms
         private void listView_RowEnter(object sender, DataGridViewCellEventArgs e)
         {
             IReference temp = listView.Rows[e.RowIndex].Tag as IReference;
-            bool flag = temp != null && !temp.Is_Group;
+            bool enabled = temp != null && !temp.Is_Group;
 
-            bSelect.Enabled = flag;
+            bSelect.Enabled = enabled;
             // Ancestor rows (kind 0) cannot be edited, deleted or moved, since their Tag is the
             // shown folder's parent. Selecting is allowed only for an element, never a folder or
             // ancestor row.
-            int b = Convert.ToInt16(listView.Rows[e.RowIndex].Cells[0].Tag);
-            flag = b != 0;
-            bEdit.Enabled = bDelete.Enabled = bMoveToFolder.Enabled = flag;
+            int rowKind = Convert.ToInt16(listView.Rows[e.RowIndex].Cells[0].Tag);
+            enabled = rowKind != 0;
+            bEdit.Enabled = bDelete.Enabled = bMoveToFolder.Enabled = enabled;
         }
 
         private void listView_KeyDown(object sender, KeyEventArgs e)
