@@ -26,7 +26,7 @@ namespace PatientControl
 				{ "timer", timer },
 				{ "max_temp", temp },
 			};
-			var promise = APICalling.GetData($"api/rt", devAddr, "POST", request.ToString(Formatting.None));
+			APICalling.GetData($"api/rt", devAddr, "POST", request.ToString(Formatting.None));
 		}
 
 		private void ReportProgress(DeviceAction act)

@@ -56,7 +56,7 @@ namespace PatientControl
                     Action act = (Action)((byte)rec.status == 255 ? 255 : (byte)rec.status & 6);
                     if (act == Action.none)
                     {
-                        chartPatient.Series["SeriesTemp"].Points.AddXY(rec.date.ToOADate(), Math.Round((float)rec.temp, 1));
+                        chartPatient.Series["SeriesTemp"].Points.AddXY(rec.date.ToOADate(), Math.Round(rec.temp, 1));
                     }
                     else if (act == Action.btn_reaction)
                         chartPatient.Series["SeriesReact"].Points.AddXY(rec.date.ToOADate(), (38));
@@ -284,7 +284,7 @@ namespace PatientControl
                 data.PARAM_VALUE = data.MEASURE_VALUE = b;
                 panelData.Action = (Action)b;
             }
-            ((DevExpress.Xpo.Session)dev.Session).FlushChanges();
+            dev.Session.FlushChanges();
             var but = ActionElement[pat.Device.real_device];
             but.Action = panelData.Action;
             AlarmButtons.Remove(but);
@@ -298,7 +298,7 @@ namespace PatientControl
             JObject o = JObject.Parse(dev.DEVICE_DATA);
             o["silent"] = DateTime.Now;
             dev.DEVICE_DATA = o.ToString(Formatting.None);
-            ((DevExpress.Xpo.Session)dev.Session).FlushChanges();
+            dev.Session.FlushChanges();
             
         }
         void mOffsetRemove_Click(object sender, EventArgs e)
@@ -311,7 +311,7 @@ namespace PatientControl
                 o.Remove("def_max_temp_offset");
             }
             dev.DEVICE_DATA = o.ToString(Formatting.None);
-            ((DevExpress.Xpo.Session)dev.Session).FlushChanges();
+            dev.Session.FlushChanges();
         }
 
         private void contextMenuButton_Opening(object sender, CancelEventArgs e)

@@ -119,8 +119,7 @@ namespace PatientControl
 
         private PatientExt ConnectToDB(MSSQLDrvDotNet.DBInfo selectedDB)
         {
-            PatientExt result = new PatientExt(selectedDB);
-            return result;
+            return new PatientExt(selectedDB);
         }
 
         private void ClearDbData()
