@@ -140,7 +140,7 @@ namespace PatientControl
             {
                 if (r.STATUS == 0)
                     return false;
-                if (((byte)r.GetData(EParameter.Status)[0].GetValueOrDefault() & 0x02) > 0)
+                if (((byte)r.GetData(EParameter.Status)[0].GetValueOrDefault() & (byte)eParamStatus.Call) > 0)
                     return true;
                     
             }
@@ -203,7 +203,7 @@ namespace PatientControl
         {
             var recs = cust.LastPeriodRecs(hours);
 
-            return recs.SelectMany(r => r.data).Where(d => d.KeyIDs.adapter_parameters.LOGICAL_ID == (int)EParameter.Status && ((byte)d.MEASURE_VALUE & 2) > 0).ToDictionary(d => d.KeyIDs.records.RECORD_TIME, d => 38d);
+            return recs.SelectMany(r => r.data).Where(d => d.KeyIDs.adapter_parameters.LOGICAL_ID == (int)EParameter.Status && ((byte)d.MEASURE_VALUE & (byte)eParamStatus.Call) > 0).ToDictionary(d => d.KeyIDs.records.RECORD_TIME, d => 38d);
         }
 
         internal static Dictionary<DateTime, double> LastPeriodReaction(this PowerExt.customers cust, int hours)

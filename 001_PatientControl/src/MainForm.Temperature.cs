@@ -280,7 +280,7 @@ namespace PatientControl
             if (data != null)
             {
                 byte b = (byte)(short)data.PARAM_VALUE;
-                b = (byte)(b & ~2);
+                b = (byte)(b & ~(byte)eParamStatus.Call);
                 data.PARAM_VALUE = data.MEASURE_VALUE = b;
                 panelData.Action = (Action)b;
             }
