@@ -88,36 +88,36 @@ namespace PatientControl
         internal static IQueryable<PowerExt.acc_RealDevice> FreeTermometers(this IQueryable<PowerExt.acc_RealDevice> real)
             => real.Termometers().Except(from p in MainForm._db?.QueryInTransaction<acc_patient>().Where(p => p.real_device != null && p.end_date == null) select p.real_device);
 
-        internal static Dictionary<EParameter, double> LastPatientParams(this PowerExt.acc_RealDevice patient)
+        internal static Dictionary<EParameter, double> LastPatientParams(this PowerExt.acc_RealDevice real)
         {
-            if (patient == null)
+            if (real == null)
                 return null;
 
             // OriginalDev is resolved once from the adapters' parameters and then saved and
             // flushed, so later calls skip the lookup. If no device is found, the result is null.
-            if (patient.OriginalDev == null)
+            if (real.OriginalDev == null)
             {
-                var dev = patient.acc_ref_adapterss.SelectMany(a => a.acc_ref_parameters).Select(p => p.adapter_parameters.ADAPTER.devices).Distinct().FirstOrDefault();
+                var dev = real.acc_ref_adapterss.SelectMany(a => a.acc_ref_parameters).Select(p => p.adapter_parameters.ADAPTER.devices).Distinct().FirstOrDefault();
                 if (dev != null)
                 {
-                    patient.OriginalDev = dev;
-                    patient.Save();
-                    patient.Session.FlushChanges();
+                    real.OriginalDev = dev;
+                    real.Save();
+                    real.Session.FlushChanges();
                 }
                 else
                     return null;
             }
 
-            return patient.OriginalDev.LastPatientParams();
+            return real.OriginalDev.LastPatientParams();
         }
 
-        internal static DateTime? LastDateData(this PowerExt.devices patient)
+        internal static DateTime? LastDateData(this PowerExt.devices dev)
         {
-            if (patient == null)
+            if (dev == null)
                 return null;
 
-            var _db = patient.Session as PatientExt;
-            var recs = _db.qit_records.Where(r => r.adapters == patient.adapters[0]).OrderByDescending(r => r.RECORD_TIME).Take(2).ToList();
+            var _db = dev.Session as PatientExt;
+            var recs = _db.qit_records.Where(r => r.adapters == dev.adapters[0]).OrderByDescending(r => r.RECORD_TIME).Take(2).ToList();
             if (!recs.Any())
                 return null;
             PowerExt.records rec = recs.First();
@@ -147,15 +147,15 @@ namespace PatientControl
             return false;
         }
 
-        internal static Dictionary<EParameter, double> LastPatientParams(this PowerExt.devices patient)
+        internal static Dictionary<EParameter, double> LastPatientParams(this PowerExt.devices dev)
         {
-            if (patient == null)
+            if (dev == null)
                 return null;
 
-            var _db = patient.Session as PatientExt;
+            var _db = dev.Session as PatientExt;
             // Takes the two newest records. If the newest carries no data values, the older one is
             // used instead.
-            var recs = _db.qit_records.Where(r => r.adapters == patient.adapters[0]).OrderByDescending(r => r.RECORD_TIME).Take(2).ToList();
+            var recs = _db.qit_records.Where(r => r.adapters == dev.adapters[0]).OrderByDescending(r => r.RECORD_TIME).Take(2).ToList();
             if (!recs.Any())
                 return null;
             PowerExt.records rec = recs.First();

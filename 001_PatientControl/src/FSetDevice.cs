@@ -177,8 +177,8 @@ namespace PatientControl
             // Only records newer than `now` from currently free thermometers are read, oldest
             // first. Each one moves `now` forward, so a record is handled on one tick only and the
             // next poll starts after the latest one seen.
-            var ids = _db.QueryInTransaction<records>().Where(r => r.RECORD_TIME > now && list_dev.Contains(r.adapters.devices)).OrderBy(r => r.RECORD_TIME);
-            foreach (var rec in ids)
+            var recs = _db.QueryInTransaction<records>().Where(r => r.RECORD_TIME > now && list_dev.Contains(r.adapters.devices)).OrderBy(r => r.RECORD_TIME);
+            foreach (var rec in recs)
             {
                 var d = rec.GetData(EParameter.Status, EParameter.Voltage);
                 now = rec.RECORD_TIME;
