@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using static PowerExt.ConnectionHelper;
 using static PowerExt.Extention;
 using System.Data;
-using PowerExt;
 
 namespace PatientControl
 {
