@@ -1,5 +1,5 @@
 /*
- * Holds the one SQL Server connection string and the full list of persistent classes, and sets up
+ * Holds the one XPO connection string and the full list of persistent classes, and sets up
  * XPO's global data access from them. Connect must run before objects are built with parameterless
  * constructors, because those use the default session, which draws on XpoDefault.DataLayer. In
  * thread-safe mode the schema for every listed type is loaded up front into a fixed dictionary.

@@ -10,7 +10,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using System.Linq;
 using System.Windows.Forms;
 using System.Linq.Expressions;
 using PowerExt.References;
